@@ -123,6 +123,11 @@ internal class Program
 
         var app = builder.Build();
 
+        using (var context = new RPlanControlContext(app.Configuration))
+        {
+            context.Database.EnsureCreated();
+        }
+
         // Only the configured language is supported, so a request asking for any other culture
         // falls back to it. An invalid or null Language throws here.
         var supportedCultures = new[] { new CultureInfo(GlobalAccess.Language) };

@@ -232,7 +232,7 @@ namespace rPlanControl.Controllers
 
                                 HttpContext.Session.SetString("EncriptedContractorId", encriptedContractorId);
 
-                                return RedirectToAction("Index", "Document", new { id = encriptedContractorId });
+                                return RedirectToAction("Index", "Document", new { s = encriptedContractorId });
                             }
                             else //El resto van a MonthlyPlan
                             {
@@ -272,6 +272,16 @@ namespace rPlanControl.Controllers
         public IActionResult DocumentNotfound()
         {
             return View();
+        }
+
+        public IActionResult PageError()
+        {
+            return View("Error");
+        }
+
+        public IActionResult FileNotFound()
+        {
+            return View("DocumentNotfound");
         }
 
         public async Task<IActionResult> Logout()
@@ -390,7 +400,7 @@ namespace rPlanControl.Controllers
             try
             {
                 string logsFolder = System.IO.Path.GetFullPath(System.IO.Path.Combine(_env.ContentRootPath, "Logs"));
-                string errorLogPath = System.IO.Path.GetFullPath(System.IO.Path.Combine(logsFolder, "SyviNor-" + date + ".txt"));
+                string errorLogPath = System.IO.Path.GetFullPath(System.IO.Path.Combine(logsFolder, "rpcweb-" + date + ".txt"));
                 if (!errorLogPath.StartsWith(logsFolder + System.IO.Path.DirectorySeparatorChar, StringComparison.Ordinal))
                 {
                     return RedirectToAction("FileNotFound", "Home");

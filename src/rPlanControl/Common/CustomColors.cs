@@ -1,0 +1,6 @@
+namespace rPlanControl.Common
+{
+    public class CustomColors
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Microsoft.AspNetCore.SignalR;
+
+namespace rPlanControl.Common
+{
+    public class NotificationHub : Hub
+    {
+    }
+}

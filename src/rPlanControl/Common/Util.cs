@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using MailKit.Net.Smtp;
+using MailKit.Security;
+using Microsoft.AspNetCore.WebUtilities;
+using MimeKit;
+
+namespace rPlanControl.Common
+{
+    public static class Util
+    {
+        private static readonly byte[] CipherKey = SHA256.HashData(Encoding.UTF8.GetBytes("rPlanControl.Util"));
+
+        public static string ComputeHash(string text)
+        {
+            return Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(text ?? ""))).ToLowerInvariant();
+        }
+
+        /// <summary>Reversible, URL-safe text for ids and codes carried in links.</summary>
+        public static string Encrypt(string text)
+        {
+            using Aes aes = Aes.Create();
+            aes.Key = CipherKey;
+            byte[] cipher = aes.EncryptCbc(Encoding.UTF8.GetBytes(text ?? ""), aes.IV);
+            byte[] all = new byte[aes.IV.Length + cipher.Length];
+            aes.IV.CopyTo(all, 0);
+            cipher.CopyTo(all, aes.IV.Length);
+            return WebEncoders.Base64UrlEncode(all);
+        }
+
+        public static string Decrypt(string text)
+        {
+            byte[] all = WebEncoders.Base64UrlDecode(text);
+            using Aes aes = Aes.Create();
+            aes.Key = CipherKey;
+            return Encoding.UTF8.GetString(aes.DecryptCbc(all.AsSpan(16), all.AsSpan(0, 16)));
+        }
+
+        public static bool SendEmail2(string to, string from, string subject, string body, string pass, string server, int port)
+        {
+            try
+            {
+                var message = new MimeMessage();
+                message.From.Add(MailboxAddress.Parse(from));
+                message.To.Add(MailboxAddress.Parse(to));
+                message.Subject = subject;
+                message.Body = new TextPart("html") { Text = body };
+                using var client = new SmtpClient();
+                client.Connect(server, port, SecureSocketOptions.Auto);
+                if (!string.IsNullOrEmpty(pass))
+                {
+                    client.Authenticate(from, pass);
+                }
+                client.Send(message);
+                client.Disconnect(true);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+    }
+}

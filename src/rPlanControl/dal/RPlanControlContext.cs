@@ -1,0 +1,57 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
+using rPlanControl.Common;
+using rPlanControl.dal.Entities;
+
+namespace rPlanControl.dal
+{
+    public partial class RPlanControlContext : DbContext
+    {
+        private readonly IConfiguration _configuration;
+
+        public RPlanControlContext(IConfiguration configuration)
+        {
+            _configuration = configuration;
+        }
+
+        public virtual DbSet<User> User { get; set; }
+        public virtual DbSet<Role> Role { get; set; }
+        public virtual DbSet<Permission> Permission { get; set; }
+        public virtual DbSet<RolePermision> RolePermision { get; set; }
+        public virtual DbSet<SubContractor> SubContractor { get; set; }
+        public virtual DbSet<Work> Work { get; set; }
+        public virtual DbSet<WorkContractor> WorkContractor { get; set; }
+        public virtual DbSet<EmailTemplate> EmailTemplate { get; set; }
+
+        protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
+        {
+            optionsBuilder.UseSqlite(_configuration.GetConnectionString("rPlanControl"));
+        }
+
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            modelBuilder.Entity<EmailTemplate>().HasKey(e => e.TemplateId);
+
+            // What the program needs before anyone can log in: the roles and permissions the code
+            // checks, and the administrator (first password "admin", to be changed).
+            modelBuilder.Entity<Role>().HasData(
+                new Role { RoleId = 1, Name = "Administrador" },
+                new Role { RoleId = 2, Name = "Oficina tècnica" },
+                new Role { RoleId = 3, Name = "Encarregat" },
+                new Role { RoleId = 4, Name = "Subcontrata" },
+                new Role { RoleId = 5, Name = "Seguretat" });
+            modelBuilder.Entity<Permission>().HasData(
+                new Permission { PermissionId = 101, Name = "User", GroupName = "User" },
+                new Permission { PermissionId = 102, Name = "AddEditUser", GroupName = "AddEditUser" },
+                new Permission { PermissionId = 103, Name = "EditRole", GroupName = "EditRole" },
+                new Permission { PermissionId = 202, Name = "AddWork", GroupName = "Work" });
+            modelBuilder.Entity<RolePermision>().HasData(
+                new RolePermision { RolePermisionId = 1, RoleId = 1, PermissionId = 101 },
+                new RolePermision { RolePermisionId = 2, RoleId = 1, PermissionId = 102 },
+                new RolePermision { RolePermisionId = 3, RoleId = 1, PermissionId = 103 },
+                new RolePermision { RolePermisionId = 4, RoleId = 1, PermissionId = 202 });
+            modelBuilder.Entity<User>().HasData(
+                new User { UserId = 1, Code = "ADMIN", Name = "Administrador", Email = "admin@localhost", RoleId = 1, Password = Util.ComputeHash("admin"), IsLocked = false });
+        }
+    }
+}

@@ -1,0 +1,31 @@
+// Shared client helpers the views call.
+var datePickerOptions = {
+    format: 'dd/mm/yyyy',
+    language: 'ca',
+    weekStart: 1,
+    autoclose: true,
+    todayHighlight: true
+};
+
+var UIService = {
+    showMask: function () {
+        $('#app_mask').fadeIn();
+    },
+    hideMask: function () {
+        $('#app_mask').fadeOut();
+    },
+    SuccessToast: function (message) {
+        $.notify(message || 'OK', { className: 'success', globalPosition: 'top right' });
+    },
+    ErrorToast: function (message) {
+        $.notify(message || 'Error', { className: 'error', globalPosition: 'top right' });
+    },
+    InsertAtCaret: function ($field, text) {
+        var field = $field[0];
+        var start = field.selectionStart || 0;
+        var end = field.selectionEnd || 0;
+        field.value = field.value.substring(0, start) + text + field.value.substring(end);
+        field.selectionStart = field.selectionEnd = start + text.length;
+        $field.trigger('change').focus();
+    }
+};
