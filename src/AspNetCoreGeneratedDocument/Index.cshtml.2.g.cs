@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Usuario_Index), @"mvc.1.0.view", @"/Views/Usuario/Index.cshtml")]
 
 namespace AspNetCoreGeneratedDocument
 {
@@ -14,15 +15,10 @@ namespace AspNetCoreGeneratedDocument
     using Microsoft.Extensions.Options;
     using rPlanControl;
     using rPlanControl.bll;
-    using rPlanControl.bll.Map;
-    using rPlanControl.bll.Utils;
     using rPlanControl.dal;
     using rPlanControl.dal.Entities;
     using rPlanControl.MultiLanguageResources;
     using System.Collections;
-    using Syncfusion.JavaScript.Models;
-    using Syncfusion.JavaScript.Implementation.Internal;
-    using Syncfusion.EJ;
     using Microsoft.AspNetCore.Razor;
     using Microsoft.AspNetCore.Razor.Hosting;
     using Microsoft.AspNetCore.Razor.Runtime;

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -148,7 +151,7 @@ namespace BelmeRia.Controllers
                         msgCuerpo.Append("<p>Hola " + usuario.Name + ",");
                         msgCuerpo.Append("<br> Bievenido a la aplicación " + ConfigSettings.ApplicationOwner);
                         msgCuerpo.Append("<br><br>");
-                        msgCuerpo.Append("<a href='" + ConfigSettings.URLApplication.ToString() + "/Usuario/ResetPassword?email=" + Util.Encrypt(usuario.Email) + "'> Haz clic en este enlace para crear tu contraseña </a>");
+                        msgCuerpo.Append("<a href='" + ConfigSettings.URLApplication.ToString() + "Usuario/ResetPassword?email=" + Util.Encrypt(usuario.Email) + "'> Haz clic en este enlace para crear tu contraseña </a>");
                         msgCuerpo.Append("<br><br> Tu nombre de usuario es: " + usuario.Code);
                         msgCuerpo.Append("<br>");
                         msgCuerpo.Append(" y tu código de verificación: " + Token + " </p>");
@@ -157,7 +160,7 @@ namespace BelmeRia.Controllers
                         msgCuerpo.Append(" Recibe un cordial saludo.");
                         EmailSent = Util.SendEmail2(usuario.Email, SmtpConfig.User, ConfigSettings.ApplicationOwner + " - Alta de Usuario", msgCuerpo.ToString(), SmtpConfig.Pass, SmtpConfig.Server, SmtpConfig.Port);
                     }
-                    return Json(new { id = usuario.UserId, ok = EmailSent, email = usuario.Email });
+                    return Json(new { userId = usuario.UserId, emailSent = EmailSent, emailAddress = usuario.Email });
                 }
                 else //Editar
                 {
@@ -173,7 +176,7 @@ namespace BelmeRia.Controllers
 
                         int providerKey = _usuarioService.ResetPassword(password);
                        
-                        return Json(new { id = usuario.UserId, ok = (providerKey > 0) });
+                        return Json(new { userId = usuario.UserId, updated = (providerKey > 0) });
 
                     }
                     else
@@ -183,9 +186,10 @@ namespace BelmeRia.Controllers
                         usr.Name = usuario.Name;
                         usr.Email = usuario.Email;
                         usr.RoleId = usuario.RoleId;
+                        usr.ContractorId = usuario.ContractorId;
                         bool ok = _usuarioService.SaveUsuario(usr);
 
-                        return Json(new { ok = ok });
+                        return Json(new { updated = ok });
                     }
                 }
             }

@@ -15,5 +15,7 @@ namespace rPlanControl.dal.Entities
         public int? ContractorId { get; set; }
         public bool? IsLocked { get; set; }
         public DateTime? PasswordExpiryDate { get; set; }
+
+        public virtual Role Role { get; set; }
     }
 }

@@ -1,0 +1,7 @@
+namespace rPlanControl.Common.Enum
+{
+    public enum PermissionType
+    {
+        EditRole
+    }
+}
