@@ -16,21 +16,12 @@ namespace AspNetCoreGeneratedDocument
     using global::Microsoft.AspNetCore.Mvc.Rendering;
     using global::Microsoft.AspNetCore.Mvc.Razor;
     using Microsoft.Extensions.Logging;
-    using global::Microsoft.SqlServer.Server;
     using global::Newtonsoft.Json;
     using global::Newtonsoft.Json.Linq;
-    using global::Syncfusion.JavaScript;
-    using global::Syncfusion.JavaScript.Models;
-    using global::Syncfusion.EJ2.Grids;
-    using global::Syncfusion.EJ2.Kanban;
-    using global::Syncfusion.EJ2.PdfViewer;
-    using global::Syncfusion.EJ2.Inputs;
-    using global::Syncfusion.EJ2.RichTextEditor;
     using Microsoft.AspNetCore.SignalR;
     using rPlanControl;
     using rPlanControl.Common;
     using rPlanControl.MultiLanguageResources;
-    using rPlanControl.SignalR;
     #line default
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemMetadataAttribute("Identifier", "/Views/Calendar/Index.cshtml")]
     [global::System.Runtime.CompilerServices.CreateNewOnMetadataUpdateAttribute]
@@ -301,7 +292,7 @@ DefineSection("CalendarScripts", async() => {
                     <div style=""padding-top:10px;padding-bottom:10px;"">
                         <ol class=""breadcrumbNew pull-right"">
                             <li class=""icon-list-demo"">
-                                <a id=""addCalendarBtn"" class=""button iconAnimation btnAdd hidden"" style=""line-height:25px;"" data-type=""M""><i class=""fa fa-plus""></i></a>
+                                <a id=""addCalendarBtn"" class=""button iconAnimation btnAdd"" style=""line-height:25px;"" data-type=""M""><i class=""fa fa-plus""></i></a>
                             </li>
                         </ol>
                         <h4 class=""panel-title"">
@@ -327,7 +318,7 @@ DefineSection("CalendarScripts", async() => {
             <div class=""card card-box"" style=""margin-top: 0px; margin-left:5px; margin-right:5px;padding:0px;padding-bottom:5px;"">
                 <div class=""panel-heading"">
                     <div class=""pull-right"">
-                        <button class=""btn btn-sm btn-primary btn-custom w-md waves-effect waves-light btn-login-submit topBtn hidden"" id=""deleteSelectedCalendar"">Eliminar calendario seleccionado</button>
+                        <button class=""btn btn-sm btn-primary btn-custom w-md waves-effect waves-light btn-login-submit topBtn"" id=""deleteSelectedCalendar"">Eliminar calendario seleccionado</button>
                     </div>
                     <div style=""padding-top:10px;padding-bottom:10px;"">
 

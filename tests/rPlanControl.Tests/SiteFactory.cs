@@ -40,9 +40,14 @@ namespace rPlanControl.Tests
             Environment.SetEnvironmentVariable("Smtp__Port", port.ToString());
         }
 
+        public IConfiguration Configuration()
+        {
+            return _factory.Services.GetRequiredService<IConfiguration>();
+        }
+
         public RPlanControlContext Context()
         {
-            return new RPlanControlContext(_factory.Services.GetRequiredService<IConfiguration>());
+            return new RPlanControlContext(Configuration());
         }
 
         public HttpClient Browser()

@@ -17,7 +17,6 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Options;
 using Microsoft.Extensions.Logging;
 using rPlanControl.Common;
-using rPlanControl.Common.Email;
 using Microsoft.Extensions.Localization;
 using Microsoft.AspNetCore.Http.HttpResults;
 

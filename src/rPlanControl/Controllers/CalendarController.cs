@@ -179,8 +179,8 @@ namespace rPlanControl.Controllers
             // Start from the first date in range
             for (var date = start; date.Date <= end.Date; date = date.AddDays(1))
             {
-                // Check whether we are not skipping weekends and date is saturday or sunday
-                if (!skipWeekend && (date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday))
+                // Skip saturdays and sundays when asked to
+                if (skipWeekend && (date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday))
                     continue;
 
                 range.Add(date);

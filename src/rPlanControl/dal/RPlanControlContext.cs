@@ -22,6 +22,11 @@ namespace rPlanControl.dal
         public virtual DbSet<Work> Work { get; set; }
         public virtual DbSet<WorkContractor> WorkContractor { get; set; }
         public virtual DbSet<EmailTemplate> EmailTemplate { get; set; }
+        public virtual DbSet<Calendar> Calendar { get; set; }
+        public virtual DbSet<CalendarHoliday> CalendarHoliday { get; set; }
+        public virtual DbSet<Machine> Machine { get; set; }
+        public virtual DbSet<Category> Category { get; set; }
+        public virtual DbSet<DayWorkWorker> DayWorkWorker { get; set; }
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
@@ -31,6 +36,7 @@ namespace rPlanControl.dal
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<EmailTemplate>().HasKey(e => e.TemplateId);
+            modelBuilder.Entity<CalendarHoliday>().HasKey(e => e.HolidayId);
 
             // What the program needs before anyone can log in: the roles and permissions the code
             // checks, and the administrator (first password "admin", to be changed).
@@ -50,6 +56,7 @@ namespace rPlanControl.dal
                 new RolePermision { RolePermisionId = 2, RoleId = 1, PermissionId = 102 },
                 new RolePermision { RolePermisionId = 3, RoleId = 1, PermissionId = 103 },
                 new RolePermision { RolePermisionId = 4, RoleId = 1, PermissionId = 202 });
+            modelBuilder.Entity<Calendar>().HasData(new Calendar { CalendarId = 1, Name = "Nacional", ParentId = 0, Type = "National" });
             modelBuilder.Entity<User>().HasData(
                 new User { UserId = 1, Code = "ADMIN", Name = "Administrador", Email = "admin@localhost", RoleId = 1, Password = Util.ComputeHash("admin"), IsLocked = false });
         }
