@@ -1,3 +1,4 @@
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Contractistes__NotePopUp), @"mvc.1.0.view", @"/Views/Contractistes/_NotePopUp.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using global::System;

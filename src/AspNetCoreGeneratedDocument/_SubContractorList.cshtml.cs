@@ -1,3 +1,4 @@
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Contractistes__SubContractorList), @"mvc.1.0.view", @"/Views/Contractistes/_SubContractorList.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using global::System;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using rPlanControl.dal;
 using rPlanControl.dal.Entities;
@@ -16,10 +17,38 @@ namespace rPlanControl.bll
             _configuration = configuration;
         }
 
-        public List<SubContractor> GetAll()
+        public SubContractor GetSubContractorById(int id)
         {
             using var context = new RPlanControlContext(_configuration);
-            return context.SubContractor.OrderBy(s => s.Name).ToList();
+            return context.SubContractor.Find(id);
+        }
+
+        /// <summary>Subcontractors whose name holds the text; all of them without one.</summary>
+        public List<SubContractor> GetAll(string name = null)
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return context.SubContractor.Where(s => string.IsNullOrEmpty(name) || EF.Functions.Like(s.Name, "%" + name + "%")).OrderBy(s => s.Name).ToList();
+        }
+
+        /// <summary>Adds the subcontractor (SubContractorId 0) or updates it.</summary>
+        public void SubContractorEdit(SubContractor subContractor)
+        {
+            using var context = new RPlanControlContext(_configuration);
+            context.SubContractor.Update(subContractor);
+            context.SaveChanges();
+        }
+
+        /// <summary>True while the subcontractor is on a work.</summary>
+        public bool CheckWorkExist(int id)
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return context.WorkContractor.Any(w => w.ContractorId == id);
+        }
+
+        public void SubContractorDelete(int id)
+        {
+            using var context = new RPlanControlContext(_configuration);
+            context.SubContractor.Where(s => s.SubContractorId == id).ExecuteDelete();
         }
 
         /// <summary>The contractors of a work as a tree: pid is the contractor above, 0 at the top.</summary>

@@ -27,6 +27,8 @@ namespace rPlanControl.dal
         public virtual DbSet<Machine> Machine { get; set; }
         public virtual DbSet<Category> Category { get; set; }
         public virtual DbSet<DayWorkWorker> DayWorkWorker { get; set; }
+        public virtual DbSet<Note> Note { get; set; }
+        public virtual DbSet<Worker> Worker { get; set; }
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {

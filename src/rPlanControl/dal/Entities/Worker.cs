@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+namespace rPlanControl.dal.Entities
+{
+    public partial class Worker
+    {
+        public int WorkerId { get; set; }
+        public string Names { get; set; }
+        public string Surnames { get; set; }
+        public string Dninumber { get; set; }
+        public int? SubContractorId { get; set; }
+    }
+}
