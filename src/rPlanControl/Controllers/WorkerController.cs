@@ -75,7 +75,7 @@ namespace rPlanControl.Controllers
 
 			try
 			{
-				VaryQualityLevel();
+				try { VaryQualityLevel(); } catch (Exception) { }
 				List<Work> workList = workService.GetAllWorks();
 				List<SubContractor> subcontrList = contractistesService.GetAll();
 				WorkerViewModel wvm = new WorkerViewModel { WorkList = workList, SubContractorList = subcontrList };
@@ -375,6 +375,7 @@ namespace rPlanControl.Controllers
 					WorkerId = WorkerId,
 					WorkId = WorkId,
 					Status = 0,
+					CategoryName = CategoryId.ToString(),
 				};
 				var e = workerService.SaveWorkWorkerCatergory(work);
 
@@ -720,13 +721,13 @@ namespace rPlanControl.Controllers
 				{
 					filename[i] = Path.GetFileName(ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.Trim('"'));
 
-					string s1 = _env.ContentRootPath + @"\ContentRootFiles\UploadedFile\DNIPhotos\" + Worker.WorkerId + "\\";
+					string s1 = Path.Combine(photoFolder, Worker.WorkerId.ToString());
 					if (!Directory.Exists(s1))
 					{
 						Directory.CreateDirectory(s1);
 					}
 
-					filename[i] = _env.ContentRootPath + $@"\ContentRootFiles\UploadedFile\\DNIPhotos\\{Worker.WorkerId}\\{filename[i]}";
+					filename[i] = Path.Combine(s1, filename[i]);
 
 					using (FileStream fs = System.IO.File.Create(filename[i]))
 					{

@@ -30,6 +30,12 @@ namespace rPlanControl.bll
             return context.SubContractor.Where(s => string.IsNullOrEmpty(name) || EF.Functions.Like(s.Name, "%" + name + "%")).OrderBy(s => s.Name).ToList();
         }
 
+        /// <summary>The subcontractors a worker of subcontractor id can move to: all the others.</summary>
+        public List<SubContractor> SubContractorDropDown(int id)
+        {
+            return GetAll().Where(s => s.SubContractorId != id).ToList();
+        }
+
         /// <summary>Adds the subcontractor (SubContractorId 0) or updates it.</summary>
         public void SubContractorEdit(SubContractor subContractor)
         {

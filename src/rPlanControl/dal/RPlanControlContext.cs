@@ -29,6 +29,7 @@ namespace rPlanControl.dal
         public virtual DbSet<DayWorkWorker> DayWorkWorker { get; set; }
         public virtual DbSet<Note> Note { get; set; }
         public virtual DbSet<Worker> Worker { get; set; }
+        public virtual DbSet<WorkWorker> WorkWorker { get; set; }
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {

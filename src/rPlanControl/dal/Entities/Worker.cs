@@ -10,5 +10,8 @@ namespace rPlanControl.dal.Entities
         public string Surnames { get; set; }
         public string Dninumber { get; set; }
         public int? SubContractorId { get; set; }
+        public int? WorkerType { get; set; }
+        public string FrontPhotoName { get; set; }
+        public string BackPhotoName { get; set; }
     }
 }

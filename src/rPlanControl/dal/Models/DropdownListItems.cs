@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.Extensions.Configuration;
+using rPlanControl.MultiLanguageResources;
 
 namespace rPlanControl.dal.Models
 {
@@ -25,6 +26,37 @@ namespace rPlanControl.dal.Models
         {
             using var context = new RPlanControlContext(_configuration);
             return context.SubContractor.OrderBy(s => s.Name).Select(s => new SelectListItem { Value = s.SubContractorId.ToString(), Text = s.Name }).ToList();
+        }
+
+        /// <summary>Worker types a subcontractor of this type can have: one without workers has only its freelance owner.</summary>
+        public List<SelectListItem> GetWorkerTypes(int? subContractorType)
+        {
+            var types = new List<SelectListItem>();
+            if (subContractorType != 3)
+            {
+                types.Add(new SelectListItem { Value = "1", Text = Resource.docTypeSalaryWorker });
+            }
+            types.Add(new SelectListItem { Value = "2", Text = Resource.docTypeSelfEmployedWorker });
+            return types;
+        }
+
+        public List<SelectListItem> GetAllCategory()
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return context.Category.OrderBy(c => c.Name).Select(c => new SelectListItem { Value = c.CategoryId.ToString(), Text = c.Name }).ToList();
+        }
+
+        public List<SelectListItem> GetAllMachines()
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return context.Machine.OrderBy(m => m.Alias).Select(m => new SelectListItem { Value = m.MachineId.ToString(), Text = m.Alias }).ToList();
+        }
+
+        public List<SelectListItem> GetAllWorkers(int contractorId)
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return context.Worker.Where(w => w.SubContractorId == contractorId).OrderBy(w => w.Surnames)
+                .Select(w => new SelectListItem { Value = w.WorkerId.ToString(), Text = w.Surnames + ", " + w.Names }).ToList();
         }
 
         public List<SelectListItem> GetAllUserGroups()
