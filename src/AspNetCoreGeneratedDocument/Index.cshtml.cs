@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Work_Index), @"mvc.1.0.view", @"/Views/Work/Index.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using System;

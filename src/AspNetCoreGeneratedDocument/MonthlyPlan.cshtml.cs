@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Work_MonthlyPlan), @"mvc.1.0.view", @"/Views/Work/MonthlyPlan.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using System;

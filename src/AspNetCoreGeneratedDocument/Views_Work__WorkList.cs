@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Work__WorkList), @"mvc.1.0.view", @"/Views/Work/_WorkList.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #line default

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Work__DayWorkDetails), @"mvc.1.0.view", @"/Views/Work/_DayWorkDetails.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #line default
@@ -10,7 +11,6 @@ namespace AspNetCoreGeneratedDocument
     using Microsoft.AspNetCore.Razor.TagHelpers;
 #nullable restore
 #line (1,2)-(2,34) "F:\ClientRPLanProdRev2020\RPlan2020\rPlanControl\Views\Work\_DayWorkDetails.cshtml"
-using rPlanControl.BLL.Models;
 
 #line default
 #line hidden

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Work__DayWorksPanel), @"mvc.1.0.view", @"/Views/Work/_DayWorksPanel.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #line default
@@ -57,17 +58,13 @@ namespace AspNetCoreGeneratedDocument
     #line hidden
     ;
     #line 9 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-    using rpcweb.bridetia
 
     #line default
     #line hidden
-    ;
     #line 10 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-    using rPlanControl.Common.SyvinorEnums
 
     #line default
     #line hidden
-    ;
     #line 11 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
     using Microsoft.Extensions.Options
 
@@ -81,59 +78,41 @@ namespace AspNetCoreGeneratedDocument
     #line hidden
     ;
     #line 13 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-    using rpcweb.bridetia.Models.Machines
 
     #line default
     #line hidden
-    ;
     #line 14 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-    using rpcweb.bridetia.Models.Mixes
 
     #line default
     #line hidden
-    ;
     #line 15 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-    using rpcweb.bridetia.Models.Charts
 
     #line default
     #line hidden
-    ;
     #line 16 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-    using rpcweb.bridetia.Models.Plan
 
     #line default
     #line hidden
-    ;
     #line 17 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-    using rpcweb.bridetia.Models.Projects
 
     #line default
     #line hidden
-    ;
     #line 18 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-    using rpcweb.bridetia.Models.Project
 
     #line default
     #line hidden
-    ;
     #line 19 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-    using rPlanControl.dal.Models.Machines
 
     #line default
     #line hidden
-    ;
     #line 20 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-    using rpcweb.bridetia.Models.Trucks
 
     #line default
     #line hidden
-    ;
     #line 21 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-    using rPlanControl.bll.Logic
 
     #line default
     #line hidden
-    ;
 
 #line default
 #line hidden

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Work__WeeklyWorkPlanPopup), @"mvc.1.0.view", @"/Views/Work/_WeeklyWorkPlanPopup.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #line default
@@ -67,14 +68,12 @@ using rPlanControl.Common;
 #nullable disable
 #nullable restore
 #line 9 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-using rpcweb.bridetia;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 10 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-using rPlanControl.Common.SyvinorEnums;
 
 #line default
 #line hidden
@@ -94,63 +93,54 @@ using Microsoft.Extensions.Options;
 #nullable disable
 #nullable restore
 #line 13 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-using rpcweb.bridetia.Models.Machines;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 14 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-using rpcweb.bridetia.Models.Mixes;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 15 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-using rpcweb.bridetia.Models.Charts;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 16 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-using rpcweb.bridetia.Models.Plan;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 17 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-using rpcweb.bridetia.Models.Projects;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 18 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-using rpcweb.bridetia.Models.Project;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 19 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-using rPlanControl.dal.Models.Machines;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 20 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-using rpcweb.bridetia.Models.Trucks;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 21 "/home/bravifen/Workspace/RpaperApp/Views/_ViewImports.cshtml"
-using rPlanControl.bll.Logic;
 
 #line default
 #line hidden

@@ -5,7 +5,9 @@ using System.Text;
 using MailKit.Net.Smtp;
 using MailKit.Security;
 using Microsoft.AspNetCore.WebUtilities;
+using Microsoft.AspNetCore.Hosting;
 using MimeKit;
+using rPlanControl.dal.Entities;
 
 namespace rPlanControl.Common
 {
@@ -38,13 +40,29 @@ namespace rPlanControl.Common
             return Encoding.UTF8.GetString(aes.DecryptCbc(all.AsSpan(16), all.AsSpan(0, 16)));
         }
 
+        /// <summary>Sends the e-mail's HTML body to its recipients and copies (comma-separated lists).</summary>
+        public static bool SendEmail(EmailDetails details, IHostingEnvironment env, bool report)
+        {
+            EmailInfo email = details.Email;
+            return Send(email.Recipients, email.CcRecipients, details.Smtp.User, email.Subject, email.HtmlBody, details.Smtp.Pass, details.Smtp.Server, details.Smtp.Port);
+        }
+
         public static bool SendEmail2(string to, string from, string subject, string body, string pass, string server, int port)
+        {
+            return Send(to, null, from, subject, body, pass, server, port);
+        }
+
+        private static bool Send(string to, string cc, string from, string subject, string body, string pass, string server, int port)
         {
             try
             {
                 var message = new MimeMessage();
                 message.From.Add(MailboxAddress.Parse(from));
-                message.To.Add(MailboxAddress.Parse(to));
+                message.To.AddRange(InternetAddressList.Parse(to));
+                if (!string.IsNullOrWhiteSpace(cc))
+                {
+                    message.Cc.AddRange(InternetAddressList.Parse(cc));
+                }
                 message.Subject = subject;
                 message.Body = new TextPart("html") { Text = body };
                 using var client = new SmtpClient();

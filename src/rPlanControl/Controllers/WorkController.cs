@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
@@ -242,7 +245,7 @@ namespace rPlanControl.Controllers
                             WorkId = work.WorkId,
                             HasContractors = (work.ColorId != null),
                             DisplayDate = plan.PlanDate.ToString("dd/MM/yyyy"),
-                            Date = plan.PlanDate.ToString("dd/MM/yyyy"),
+                            Date = plan.PlanDate.ToString("yyyy-MM-dd"),
                         });
                     }
                 }
@@ -321,6 +324,7 @@ namespace rPlanControl.Controllers
             if (work is not null)
             {
                 vm.Work = work;
+                vm.WorkId = work.WorkId;
 
                 if (assigned == true)
                 {
@@ -1274,8 +1278,8 @@ namespace rPlanControl.Controllers
                     vm.SixthDayContractor = all.Where(m => m.id == assignedContractors6.FirstOrDefault()).FirstOrDefault();
                 }
 
-                vm.Thursday = d4.ToString("dd/MM");
-                vm.ThursdayDate = d4.ToString("MM-dd-yyyy");
+                vm.Saturday = d6.ToString("dd/MM");
+                vm.SaturdayDate = d6.ToString("MM-dd-yyyy");
 
                 var d7 = today.AddDays(6);
                 planned = _workService.IsDayPlannedForWork(d7, workId);
@@ -1317,6 +1321,9 @@ namespace rPlanControl.Controllers
                     vm.SeventhDayTree = JsonConvert.SerializeObject(jsTreeNodes);
                     vm.SeventhDayContractor = all.Where(m => m.id == assignedContractors7.FirstOrDefault()).FirstOrDefault();
                 }
+
+                vm.Sunday = d7.ToString("dd/MM");
+                vm.SundayDate = d7.ToString("MM-dd-yyyy");
 
                 return vm;
 

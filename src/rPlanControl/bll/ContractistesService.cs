@@ -62,8 +62,21 @@ namespace rPlanControl.bll
         {
             using var context = new RPlanControlContext(_configuration);
             return context.WorkContractor.Where(w => w.WorkId == workId)
-                .Select(w => new TreeDropDown { id = w.ContractorId, pid = w.ParentId ?? 0, name = w.Contractor.Name })
+                .Select(w => new TreeDropDown { id = w.ContractorId, pid = w.ParentId ?? 0, name = w.Contractor.Name, status = w.isactive ? "ts-on" : "ts-off" })
                 .ToList();
+        }
+
+        /// <summary>The branch of the work's tree that starts at the contractor.</summary>
+        public List<TreeDropDown> GetContractorWorkHierarchyByContractor(int workId, int contractorId)
+        {
+            List<TreeDropDown> all = GetContractorWorkHierarchy(workId);
+            List<TreeDropDown> branch = all.Where(t => t.id == contractorId).ToList();
+            branch.ForEach(t => t.pid = 0);
+            for (int i = 0; i < branch.Count; i++)
+            {
+                branch.AddRange(all.Where(t => t.pid == branch[i].id && !branch.Contains(t)));
+            }
+            return branch;
         }
     }
 }

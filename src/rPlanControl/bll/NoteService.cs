@@ -23,10 +23,20 @@ namespace rPlanControl.bll
                 .OrderByDescending(n => n.NoteId).FirstOrDefault();
         }
 
-        /// <summary>Adds the note (NoteId 0) or updates it.</summary>
+        public Note GetNoteByKeyTypeDate(int keyId, int typeId, DateTime date)
+        {
+            return GetNoteByKeyType(keyId, typeId, date);
+        }
+
+        /// <summary>Updates the note; one without NoteId replaces the note of the same key, type and day, or is added.</summary>
         public void SaveNote(Note note)
         {
             using var context = new RPlanControlContext(_configuration);
+            if (note.NoteId == 0)
+            {
+                note.NoteId = context.Note.Where(n => n.KeyId == note.KeyId && n.TypeId == note.TypeId && n.NoteDate.Value.Date == note.NoteDate.Value.Date)
+                    .Select(n => n.NoteId).FirstOrDefault();
+            }
             context.Note.Update(note);
             context.SaveChanges();
         }

@@ -30,6 +30,11 @@ namespace rPlanControl.dal
         public virtual DbSet<Note> Note { get; set; }
         public virtual DbSet<Worker> Worker { get; set; }
         public virtual DbSet<WorkWorker> WorkWorker { get; set; }
+        public virtual DbSet<Plan> Plan { get; set; }
+        public virtual DbSet<DayPlan> DayPlan { get; set; }
+        public virtual DbSet<DayWorkContractor> DayWorkContractor { get; set; }
+        public virtual DbSet<EmailInfo> EmailInfo { get; set; }
+        public virtual DbSet<UserEmail> UserEmail { get; set; }
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
@@ -40,6 +45,7 @@ namespace rPlanControl.dal
         {
             modelBuilder.Entity<EmailTemplate>().HasKey(e => e.TemplateId);
             modelBuilder.Entity<CalendarHoliday>().HasKey(e => e.HolidayId);
+            modelBuilder.Entity<EmailInfo>().HasKey(e => e.EmailId);
 
             // What the program needs before anyone can log in: the roles and permissions the code
             // checks, and the administrator (first password "admin", to be changed).

@@ -59,6 +59,28 @@ namespace rPlanControl.dal.Models
                 .Select(w => new SelectListItem { Value = w.WorkerId.ToString(), Text = w.Surnames + ", " + w.Names }).ToList();
         }
 
+        /// <summary>The work's contractors; with notOnWork true, the subcontractors not on the work yet.</summary>
+        public List<SelectListItem> GetWorkWorkerSubContractors(int workId, bool? notOnWork = null)
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return context.SubContractor
+                .Where(s => context.WorkContractor.Any(w => w.WorkId == workId && w.ContractorId == s.SubContractorId) != (notOnWork == true))
+                .OrderBy(s => s.Name).Select(s => new SelectListItem { Value = s.SubContractorId.ToString(), Text = s.Name }).ToList();
+        }
+
+        public List<SelectListItem> GetWorkWorkerSubContractorsForDelete(int workId)
+        {
+            return GetWorkWorkerSubContractors(workId);
+        }
+
+        /// <summary>Works by code; finished ones only with includeFinished.</summary>
+        public List<SelectListItem> GetWorkList(bool includeFinished)
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return context.Work.Where(w => includeFinished || w.Status != (int)Globals.WorkStates.Finished).OrderBy(w => w.Code)
+                .Select(w => new SelectListItem { Value = w.WorkId.ToString(), Text = w.Code + " - " + w.Alias }).ToList();
+        }
+
         public List<SelectListItem> GetAllUserGroups()
         {
             using var context = new RPlanControlContext(_configuration);

@@ -6,5 +6,6 @@ namespace rPlanControl.dal.Models
         public string parent { get; set; }
         public string text { get; set; }
         public string icon { get; set; }
+        public FlatTreeAttribute state { get; set; }
     }
 }

@@ -1,0 +1,8 @@
+namespace rPlanControl.dal.Models
+{
+    /// <summary>The state of a jsTree node.</summary>
+    public class FlatTreeAttribute
+    {
+        public bool @checked { get; set; }
+    }
+}
