@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Plan_WorkPlan), @"mvc.1.0.view", @"/Views/Plan/WorkPlan.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #line default
@@ -55,14 +56,12 @@ using rPlanControl;
 #nullable disable
 #nullable restore
 #line 8 "C:\RENDAREN_Repository\New\rplanControl\rPlanControl.Web\rPlanControl.Web.Pages\Views\_ViewImports.cshtml"
-using rPlanControl.PagingBsseConnection;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 9 "C:\RENDAREN_Repository\New\rplanControl\rPlanControl.Web\rPlanControl.Web.Pages\Views\_ViewImports.cshtml"
-using rPlanControl.Services;
 
 #line default
 #line hidden
@@ -84,21 +83,18 @@ using Microsoft.AspNetCore.Mvc.Localization;
 #nullable disable
 #nullable restore
 #line 13 "C:\RENDAREN_Repository\New\rplanControl\rPlanControl.Web\rPlanControl.Web.Pages\Views\_ViewImports.cshtml"
-using Syncfusion.JavaScript;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 14 "C:\RENDAREN_Repository\New\rplanControl\rPlanControl.Web\rPlanControl.Web.Pages\Views\_ViewImports.cshtml"
-using Syncfusion.JavaScript.Models;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line 15 "C:\RENDAREN_Repository\New\rplanControl\rPlanControl.Web\rPlanControl.Web.Pages\Views\_ViewImports.cshtml"
-using Syncfusion.JavaScript.RenderControls;
 
 #line default
 #line hidden
@@ -126,7 +122,6 @@ using rPlanControl.Models;
 #nullable disable
 #nullable restore
 #line 19 "C:\RENDAREN_Repository\New\rplanControl\rPlanControl.Web\rPlanControl.Web.Pages\Views\_ViewImports.cshtml"
-using Syncfusion.EJ.Export;
 
 #line default
 #line hidden
@@ -140,7 +135,6 @@ using Microsoft.AspNetCore.SignalR;
 #nullable disable
 #nullable restore
 #line 21 "C:\RENDAREN_Repository\New\rplanControl\rPlanControl.Web\rPlanControl.Web.Pages\Views\_ViewImports.cshtml"
-using rPlanControl.Hubs;
 
 #line default
 #line hidden
@@ -168,7 +162,6 @@ using Microsoft.AspNetCore.Authentication;
 #nullable disable
 #nullable restore
 #line 25 "C:\RENDAREN_Repository\New\rplanControl\rPlanControl.Web\rPlanControl.Web.Pages\Views\_ViewImports.cshtml"
-using Microsoft.ApplicationInsights.AspNetCore.Extensions;
 
 #line default
 #line hidden

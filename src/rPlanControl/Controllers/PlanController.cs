@@ -81,7 +81,7 @@ namespace rPlanControl.Controllers
             var data = new DayWorksVM
             {
                 Work = new Work { WorkId = workId },
-                Notes = _noteService.GetNoteByKeyType(workId, noteType).Notes
+                Notes = _noteService.GetNoteByKeyType(workId, noteType)?.Notes
             };
 
             var treeNodes = new ContractistesService(_configuration).GetContractorWorkHierarchy(workId);
@@ -291,7 +291,7 @@ namespace rPlanControl.Controllers
                 }
                 ViewBag.workdrop = allWorks1;
 
-                return View();
+                return View("~/Views/Work/MonthlyPlan.cshtml");
             }
             catch (Exception ex)
             {
@@ -326,7 +326,7 @@ namespace rPlanControl.Controllers
                 var contractors = new DropdownListItems(_configuration);
                 ViewBag.Contractors = contractors.GetWorkWorkerSubContractors(workId, null);
 
-                return PartialView("_AddWorkContractor");
+                return PartialView("~/Views/Work/_AddWorkContractorPartial.cshtml");
             }
             catch (Exception ex)
             {

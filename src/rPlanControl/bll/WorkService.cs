@@ -157,6 +157,19 @@ namespace rPlanControl.bll
             return context.Plan.Where(p => p.PlanId == planId).ExecuteDelete() > 0;
         }
 
+        /// <summary>True when the dates clash with days of the work already planned.</summary>
+        public bool CheckValidity(DateTime start, DateTime end, int workId)
+        {
+            return CheckDatePlan(workId, start, end);
+        }
+
+        /// <summary>True while the contractor has never been planned on the work.</summary>
+        public bool IsInitialWokAssignment(int workId, int contractorId)
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return !context.DayWorkContractor.Any(d => d.WorkId == workId && d.ContractorId == contractorId);
+        }
+
         /// <summary>True when the work has a day planned from start to end.</summary>
         public bool CheckDatePlan(int workId, DateTime start, DateTime end)
         {

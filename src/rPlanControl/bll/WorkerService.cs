@@ -110,6 +110,15 @@ namespace rPlanControl.bll
             return list;
         }
 
+        /// <summary>All the subcontractor's workers for planning the work: those on it carry their WorkId and status, the others none.</summary>
+        public List<WorkWorker> GetWorkersBySubContractorAndWorkIdForPlan(int subContractorId, int workId)
+        {
+            List<WorkWorker> onWork = GetWorkersBySubContractorAndWorkId(subContractorId, workId, true);
+            return GetWorkersBySubContractorId(subContractorId, false)
+                .Select(w => onWork.FirstOrDefault(o => o.WorkerId == w.WorkerId) ?? new WorkWorker { WorkerId = w.WorkerId, Worker = w, CategoryName = "" })
+                .ToList();
+        }
+
         /// <summary>True while the worker is on some work.</summary>
         public bool WorkWorkerExist(int workerId)
         {
