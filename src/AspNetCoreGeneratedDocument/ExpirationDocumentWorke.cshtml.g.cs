@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Document_ExpirationDocumentWorke), @"mvc.1.0.view", @"/Views/Document/ExpirationDocumentWorke.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #line default
@@ -55,19 +56,15 @@ using rPlanControl
     #nullable disable
     #nullable restore
 #line 2 "UPDATED/rplancontrol.bridetia/Views/_ViewImports.cshtml"
-using rPlanControl.BLL
 
 #line default
 #line hidden
-    ;
     #nullable disable
     #nullable restore
 #line 3 "UPDATED/rplancontrol.bridetia/Views/_ViewImports.cshtml"
-using rPlanControl.DAL
 
 #line default
 #line hidden
-    ;
     #nullable disable
     #nullable restore
 #line 4 "UPDATED/rplancontrol.bridetia/Views/_ViewImports.cshtml"

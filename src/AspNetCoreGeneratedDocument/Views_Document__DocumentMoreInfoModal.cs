@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Document__DocumentMoreInfoModal), @"mvc.1.0.view", @"/Views/Document/_DocumentMoreInfoModal.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #line hidden
@@ -21,9 +22,6 @@ namespace AspNetCoreGeneratedDocument
     using rPlanControl.MultiLanguageResources;
     using rPlanControl.bll.Authorization;
     using rPlanControl.Common;
-    using rPlanControl.Exceptions;
-    using rPlanControl.Filters;
-    using rPlanControl.Helpers;
     using rPlanControl.ViewModel;
     using rPlanControl;
     

@@ -1,3 +1,4 @@
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Document__DocumentTypeConfigurationPartial), @"mvc.1.0.view", @"/Views/Document/_DocumentTypeConfigurationPartial.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using System.Collections.Generic;

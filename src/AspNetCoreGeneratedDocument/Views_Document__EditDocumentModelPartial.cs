@@ -1,3 +1,4 @@
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Document__EditDocumentModelPartial), @"mvc.1.0.view", @"/Views/Document/_EditDocumentModelPartial.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using System.Text.Encodings.Web;

@@ -1,3 +1,4 @@
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Document__ExpirationDocumetList), @"mvc.1.0.view", @"/Views/Document/_ExpirationDocumetList.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using System;

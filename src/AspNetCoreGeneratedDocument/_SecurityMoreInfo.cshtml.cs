@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Document__SecurityMoreInfo), @"mvc.1.0.view", @"/Views/Document/_SecurityMoreInfo.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using System;
@@ -14,25 +15,9 @@ namespace AspNetCoreGeneratedDocument
     using Microsoft.Extensions.Configuration;
     using Microsoft.Extensions.Localization;
     using Microsoft.Extensions.Options;
-    using Syncfusion.EJ;
     using rPlanControl;
     using rPlanControl.Common;
     using rPlanControl.ViewModel;
-    using rPlanControl.ViewModel.DashboardCharts;
-    using rPlanControl.ViewModel.Admin;
-    using rPlanControl.ViewModel.Department;
-    using rPlanControl.ViewModel.Contractor;
-    using rPlanControl.ViewModel.Document;
-    using rPlanControl.ViewModel.Demands;
-    using rPlanControl.ViewModel.WorkCenter;
-    using rPlanControl.ViewModel.Work;
-    using rPlanControl.ViewModel.Registration;
-    using rPlanControl.ViewModel.Login;
-    using rPlanControl.ViewModel.Workflow;
-    using rPlanControl.ViewModel.Dietari;
-    using rPlanControl.ViewModel.Setting;
-    using rPlanControl.ViewModel.ReceptionPeopleOnSite;
-    using rPlanControl.ViewModel.Messages;
 
     /// <summary>
     /// Modal partial for one safety document of a contractor or worker. It renders the hidden ids

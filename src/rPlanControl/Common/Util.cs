@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -6,6 +7,9 @@ using MailKit.Net.Smtp;
 using MailKit.Security;
 using Microsoft.AspNetCore.WebUtilities;
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.StaticFiles;
 using MimeKit;
 using rPlanControl.dal.Entities;
 
@@ -38,6 +42,34 @@ namespace rPlanControl.Common
             using Aes aes = Aes.Create();
             aes.Key = CipherKey;
             return Encoding.UTF8.GetString(aes.DecryptCbc(all.AsSpan(16), all.AsSpan(0, 16)));
+        }
+
+        /// <summary>Saves the files into the folder and returns their names, comma-separated; with unique, each name gets a new prefix so nothing is overwritten.</summary>
+        public static string UploadAttachments(IList<IFormFile> files, string folder, bool unique)
+        {
+            Directory.CreateDirectory(folder);
+            var names = new List<string>();
+            foreach (IFormFile file in files)
+            {
+                string name = (unique ? Guid.NewGuid().ToString("N") + "_" : "") + Path.GetFileName(file.FileName);
+                using (FileStream stream = File.Create(Path.Combine(folder, name)))
+                {
+                    file.CopyTo(stream);
+                }
+                names.Add(name);
+            }
+            return string.Join(",", names);
+        }
+
+        /// <summary>The stored file for the browser: PDF files and images open in it, the others download under documentName.</summary>
+        public static IActionResult GetDocumentFileStreamResult(string filepath, string extension, string documentName)
+        {
+            if (!new FileExtensionContentTypeProvider().TryGetContentType(documentName, out string contentType))
+            {
+                contentType = "application/octet-stream";
+            }
+            bool inline = extension.Equals(".pdf", StringComparison.OrdinalIgnoreCase) || contentType.StartsWith("image/");
+            return new FileStreamResult(File.OpenRead(filepath), contentType) { FileDownloadName = inline ? null : documentName };
         }
 
         /// <summary>Sends the e-mail's HTML body to its recipients and copies (comma-separated lists).</summary>

@@ -260,7 +260,7 @@ namespace rPlanControl.Controllers
         {
             try
             {
-                ViewBag.subSontractorId = subcontractorId;
+                ViewBag.subContractorId = subcontractorId;
                 ViewBag.workId = workId;
                 ViewBag.MarkId = markId;
                 List<SubContractorDocument> documentList = documentService.SubCotrDocInSubContractList(workId, subcontractorId);
@@ -1291,7 +1291,7 @@ namespace rPlanControl.Controllers
                 List<rPlanControl.dal.Entities.SubContractor> subcontractList = contractistesService.GetAll();
                 var sub = contractistesService.GetSubContractorById(SubId);
                 rPlanControl.ViewModel.WorkerViewModel worker = new ViewModel.WorkerViewModel { CategoryList = categoryList, SubContractorList = subcontractList, SubContractor = sub };
-                return PartialView("_AddWorker", worker);
+                return PartialView("~/Views/Worker/_AddWorker.cshtml", worker);
 
             }
             catch (Exception e)
@@ -1485,7 +1485,7 @@ namespace rPlanControl.Controllers
             {
                 _logger.LogInformation(e.Message);
                 _logger.LogInformation(e.StackTrace);
-                return View("DocumentNotFound");
+                return View("~/Views/Home/DocumentNotfound.cshtml");
             }
         }
 

@@ -105,6 +105,12 @@ namespace rPlanControl.bll
                 .OrderBy(w => w.Code).ToList();
         }
 
+        /// <summary>The work, when the contractor is on it or onlyOwn is false.</summary>
+        public Work GetWorkByContractor(int contractorId, int workId, bool onlyOwn)
+        {
+            return ListWorkByContractor(contractorId, false).FirstOrDefault(w => w.WorkId == workId) ?? (onlyOwn ? null : GetWorkById(workId));
+        }
+
         /// <summary>Puts the contractor on the work (under ParentId when given), or updates its place and state there.</summary>
         public bool SaveWorkContractor(WorkContractor workContractor)
         {

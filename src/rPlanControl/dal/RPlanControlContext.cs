@@ -35,6 +35,10 @@ namespace rPlanControl.dal
         public virtual DbSet<DayWorkContractor> DayWorkContractor { get; set; }
         public virtual DbSet<EmailInfo> EmailInfo { get; set; }
         public virtual DbSet<UserEmail> UserEmail { get; set; }
+        public virtual DbSet<DocumentType> DocumentType { get; set; }
+        public virtual DbSet<SubContractorDocument> SubContractorDocument { get; set; }
+        public virtual DbSet<WorkerDocument> WorkerDocument { get; set; }
+        public virtual DbSet<ActionsLog> ActionsLog { get; set; }
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace rPlanControl.dal.Entities
 {
@@ -15,5 +16,10 @@ namespace rPlanControl.dal.Entities
         public string Email { get; set; }
         public int? SubContractorType { get; set; }
         public int? ParentId { get; set; }
+
+        [NotMapped]
+        public List<Worker> Worker { get; set; }
+        [NotMapped]
+        public List<SubContractorDocument> SubContractorDocumentList { get; set; }
     }
 }

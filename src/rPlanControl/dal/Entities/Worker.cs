@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
+using rPlanControl.dal.Models;
 
 namespace rPlanControl.dal.Entities
 {
@@ -13,5 +15,10 @@ namespace rPlanControl.dal.Entities
         public int? WorkerType { get; set; }
         public string FrontPhotoName { get; set; }
         public string BackPhotoName { get; set; }
+
+        [NotMapped]
+        public List<DocumentModel> DocumentModelList { get; set; }
+        [NotMapped]
+        public List<WorkerDocument> WorkerDocumentList { get; set; }
     }
 }

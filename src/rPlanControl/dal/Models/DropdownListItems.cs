@@ -73,6 +73,11 @@ namespace rPlanControl.dal.Models
             return GetWorkWorkerSubContractors(workId);
         }
 
+        public List<SelectListItem> GetAllWorks()
+        {
+            return GetWorkList(true);
+        }
+
         /// <summary>Works by code; finished ones only with includeFinished.</summary>
         public List<SelectListItem> GetWorkList(bool includeFinished)
         {
