@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Email__Template), @"mvc.1.0.view", @"/Views/Email/_Template.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using System.Collections.Generic;

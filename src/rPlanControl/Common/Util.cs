@@ -6,6 +6,7 @@ using System.Text;
 using MailKit.Net.Smtp;
 using MailKit.Security;
 using Microsoft.AspNetCore.WebUtilities;
+using Microsoft.Extensions.Logging;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -17,6 +18,13 @@ namespace rPlanControl.Common
 {
     public static class Util
     {
+        private static ILogger _logger;
+
+        public static void setLogger(ILogger logger)
+        {
+            _logger = logger;
+        }
+
         private static readonly byte[] CipherKey = SHA256.HashData(Encoding.UTF8.GetBytes("rPlanControl.Util"));
 
         public static string ComputeHash(string text)
@@ -107,8 +115,9 @@ namespace rPlanControl.Common
                 client.Disconnect(true);
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger?.LogError("Sending an e-mail to {to} failed: {message}", to, ex.Message);
                 return false;
             }
         }

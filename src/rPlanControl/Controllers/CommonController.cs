@@ -49,7 +49,7 @@ namespace rPlanControl.Controllers
                 bool sentOk = Util.SendEmail(_emailDetails, null, false);
                 if (sentOk)
                 {
-                    _commonService.SetEmailSent(emailinfo.WorkId.Value);
+                    _commonService.SetEmailSent(emailinfo.WorkId ?? 0);
                 }
 
                 return Json(sentOk);

@@ -2,6 +2,7 @@ using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using rPlanControl.Models;
+using rPlanControl.bll.Authorization;
 using rPlanControl.bll;
 using rPlanControl.dal;
 using rPlanControl.dal.Entities;
@@ -395,7 +396,7 @@ namespace rPlanControl.Controllers
                     User = _smtp.User,
                     Pass = _smtp.Pass
                 };
-                emailInfo.Template = _emailService.GetEmailTemplateByEventType(emailInfo.TemplateId);
+                emailInfo.Template = _emailService.GetEmailTemplate(emailInfo.TemplateId ?? 0);
                 var model = new EmailDetails
                 {
                     Email = emailInfo,
@@ -593,7 +594,7 @@ namespace rPlanControl.Controllers
                 //Schedule mail dispatch
                 if (emailTemplate.TriggerType?.Equals(EmailTriggerTypes.QUINZENAL) == true)
                 {
-                    email.RescheduleDate = email.RescheduleDate.AddDays((int)(emailTemplate.TriggerDuration * 7));
+                    email.RescheduleDate = email.RescheduleDate.AddDays((int)(emailTemplate.TriggerDuration * 15));
                 }
                 else if (emailTemplate.TriggerType?.Equals(EmailTriggerTypes.DIARIO) == true)
                 {

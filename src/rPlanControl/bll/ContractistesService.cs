@@ -30,6 +30,15 @@ namespace rPlanControl.bll
             return context.SubContractor.Where(s => string.IsNullOrEmpty(name) || EF.Functions.Like(s.Name, "%" + name + "%")).OrderBy(s => s.Name).ToList();
         }
 
+        /// <summary>The contractor's address and those of its users.</summary>
+        public List<string> GetContractorEmailList(int contractorId)
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return context.SubContractor.Where(s => s.SubContractorId == contractorId).Select(s => s.Email)
+                .Concat(context.User.Where(u => u.ContractorId == contractorId).Select(u => u.Email))
+                .Where(e => e != null && e != "").Distinct().ToList();
+        }
+
         /// <summary>The subcontractors a worker of subcontractor id can move to: all the others.</summary>
         public List<SubContractor> SubContractorDropDown(int id)
         {

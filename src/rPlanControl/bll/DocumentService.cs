@@ -500,6 +500,42 @@ namespace rPlanControl.bll
 
         #endregion
 
+        #region Lists for e-mails
+
+        /// <summary>Names of the contractor's documents with incidences: owed and not handed in, or expired.</summary>
+        public List<string> GetEventBasedDocumentsList(int contractorId)
+        {
+            using var context = Context();
+            return context.SubContractorDocument.Where(d => d.SubContractorId == contractorId && d.active != false
+                    && ((d.InSubContractor == 1 && (d.State == null || d.State == 0)) || d.ExpirationDate < DateTime.Today))
+                .Select(d => d.DocumentType.Name).Distinct().ToList();
+        }
+
+        /// <summary>Names of the general document types, owed by every contractor.</summary>
+        public List<string> GetSubContractorDocumentList()
+        {
+            using var context = Context();
+            return context.DocumentType.Where(t => t.General == 1).OrderBy(t => t.Name).Select(t => t.Name).ToList();
+        }
+
+        /// <summary>Names of the document types the contractor owes: the general ones and those its works ask of it.</summary>
+        public List<string> GetDocumentListByContractor(int contractorId)
+        {
+            using var context = Context();
+            return context.DocumentType.Where(t => t.General == 1 || context.SubContractorDocument.Any(d => d.DocumentTypeId == t.DocumentTypeId && d.SubContractorId == contractorId && d.InSubContractor == 1))
+                .OrderBy(t => t.Name).Select(t => t.Name).ToList();
+        }
+
+        /// <summary>Names of the general document types for workers of the type: the freelance ones for autonomous workers, the others for salaried ones.</summary>
+        public List<string> GetDocumentListByWorkerType(Common.SyvinorEnums.WorkerType workerType)
+        {
+            int freelancer = workerType == Common.SyvinorEnums.WorkerType.Autonomous ? 1 : 0;
+            using var context = Context();
+            return context.DocumentType.Where(t => t.General == 1 && t.Freelancer == freelancer).OrderBy(t => t.Name).Select(t => t.Name).ToList();
+        }
+
+        #endregion
+
         #region Expiry
 
         /// <summary>Workers' documents with an expiry date, of the work and worker (0: any).</summary>

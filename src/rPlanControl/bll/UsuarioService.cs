@@ -46,6 +46,12 @@ namespace rPlanControl.bll
             return SetLocked(code, false);
         }
 
+        public List<string> GetEmailListByUserRole(int roleId)
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return context.User.Where(u => u.RoleId == roleId && u.Email != null).Select(u => u.Email).ToList();
+        }
+
         public List<User> GetAllUsuario()
         {
             using var context = new RPlanControlContext(_configuration);

@@ -119,6 +119,12 @@ namespace rPlanControl.bll
                 .ToList();
         }
 
+        public bool IsWorkersAvailableForSubContractor(int subContractorId)
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return context.Worker.Any(w => w.SubContractorId == subContractorId);
+        }
+
         /// <summary>True while the worker is on some work.</summary>
         public bool WorkWorkerExist(int workerId)
         {

@@ -35,6 +35,7 @@ namespace rPlanControl.dal
         public virtual DbSet<DayWorkContractor> DayWorkContractor { get; set; }
         public virtual DbSet<EmailInfo> EmailInfo { get; set; }
         public virtual DbSet<UserEmail> UserEmail { get; set; }
+        public virtual DbSet<Notifications> Notifications { get; set; }
         public virtual DbSet<DocumentType> DocumentType { get; set; }
         public virtual DbSet<SubContractorDocument> SubContractorDocument { get; set; }
         public virtual DbSet<WorkerDocument> WorkerDocument { get; set; }

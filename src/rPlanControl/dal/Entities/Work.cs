@@ -10,6 +10,7 @@ namespace rPlanControl.dal.Entities
         public string Alias { get; set; }
         public string Abbreviation { get; set; }
         public string DisplayName { get; set; }
+        public string Location { get; set; }
         public DateTime? StartDate { get; set; }
         public DateTime? EndDate { get; set; }
         public DateTime? ExpirationDate { get; set; }

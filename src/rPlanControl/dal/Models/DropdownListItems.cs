@@ -86,6 +86,17 @@ namespace rPlanControl.dal.Models
                 .Select(w => new SelectListItem { Value = w.WorkId.ToString(), Text = w.Code + " - " + w.Alias }).ToList();
         }
 
+        public List<SelectListItem> GetEmailStates()
+        {
+            return System.Enum.GetValues<Common.SyvinorEnums.EmailStatus>().Select(s => new SelectListItem { Value = ((int)s).ToString(), Text = s.ToString() }).ToList();
+        }
+
+        public List<SelectListItem> GetEmailEvents()
+        {
+            using var context = new RPlanControlContext(_configuration);
+            return context.EmailTemplate.OrderBy(t => t.EventType).Select(t => new SelectListItem { Value = t.EventType.ToString(), Text = t.Event }).ToList();
+        }
+
         public List<SelectListItem> GetAllUserGroups()
         {
             using var context = new RPlanControlContext(_configuration);
