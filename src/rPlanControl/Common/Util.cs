@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using MailKit.Net.Smtp;
@@ -80,11 +81,19 @@ namespace rPlanControl.Common
             return new FileStreamResult(File.OpenRead(filepath), contentType) { FileDownloadName = inline ? null : documentName };
         }
 
-        /// <summary>Sends the e-mail's HTML body to its recipients and copies (comma-separated lists).</summary>
+        /// <summary>Sends the e-mail's HTML body to its recipients and copies (comma-separated lists), with its own and its template's attachments.</summary>
         public static bool SendEmail(EmailDetails details, IHostingEnvironment env, bool report)
         {
             EmailInfo email = details.Email;
-            return Send(email.Recipients, email.CcRecipients, details.Smtp.User, email.Subject, email.HtmlBody, details.Smtp.Pass, details.Smtp.Server, details.Smtp.Port);
+            string folder = Path.Combine(env?.ContentRootPath ?? Directory.GetCurrentDirectory(), "ContentRootFiles", "EmailAttachments");
+            IEnumerable<string> files = Names(email.Attachments).Select(n => Path.Combine(folder, email.EmailId.ToString(), n))
+                .Concat(Names(email.Template?.Attachments).Select(n => Path.Combine(folder, "Templates", email.Template.TemplateId.ToString(), n)));
+            return Send(email.Recipients, email.CcRecipients, details.Smtp.User, email.Subject, email.HtmlBody, details.Smtp.Pass, details.Smtp.Server, details.Smtp.Port, files.Where(File.Exists));
+        }
+
+        private static IEnumerable<string> Names(string list)
+        {
+            return (list ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
         }
 
         public static bool SendEmail2(string to, string from, string subject, string body, string pass, string server, int port)
@@ -92,7 +101,7 @@ namespace rPlanControl.Common
             return Send(to, null, from, subject, body, pass, server, port);
         }
 
-        private static bool Send(string to, string cc, string from, string subject, string body, string pass, string server, int port)
+        private static bool Send(string to, string cc, string from, string subject, string body, string pass, string server, int port, IEnumerable<string> files = null)
         {
             try
             {
@@ -104,7 +113,12 @@ namespace rPlanControl.Common
                     message.Cc.AddRange(InternetAddressList.Parse(cc));
                 }
                 message.Subject = subject;
-                message.Body = new TextPart("html") { Text = body };
+                var builder = new BodyBuilder { HtmlBody = body };
+                foreach (string file in files ?? Enumerable.Empty<string>())
+                {
+                    builder.Attachments.Add(file);
+                }
+                message.Body = builder.ToMessageBody();
                 using var client = new SmtpClient();
                 client.Connect(server, port, SecureSocketOptions.Auto);
                 if (!string.IsNullOrEmpty(pass))

@@ -208,7 +208,10 @@ namespace rPlanControl.Controllers
             var matches = pattern.Matches(template);
             foreach (Match match in matches)
             {
-                var key = (EmailVaribles)Enum.Parse(typeof(EmailVaribles), match.Value.TrimStart('[').TrimEnd(']'));
+                if (!Enum.TryParse(match.Value.TrimStart('[').TrimEnd(']'), out EmailVaribles key))
+                {
+                    continue;
+                }
                 string replacedString = string.Empty;
                 switch (key)
                 {
@@ -307,7 +310,7 @@ namespace rPlanControl.Controllers
                         break;
 
                     case EmailVaribles.FECHA_INICIO_PLAN:
-                        replacedString = (planStart.Value).ToString("dd/MM/yyyy") + " - " + (planEnd.Value).ToString("dd/MM/yyyy");
+                        replacedString = planStart?.ToString("dd/MM/yyyy") + " - " + planEnd?.ToString("dd/MM/yyyy");
                         break;
 
                     case EmailVaribles.OBRA:

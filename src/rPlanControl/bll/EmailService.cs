@@ -45,7 +45,7 @@ namespace rPlanControl.bll
             {
                 if (!context.EmailTemplate.Any(t => t.EventType == (int)type))
                 {
-                    context.EmailTemplate.Add(new EmailTemplate { EventType = (int)type, Event = Resource.ResourceManager.GetString(name), Description = name + "Description" });
+                    context.EmailTemplate.Add(new EmailTemplate { EventType = (int)type, Event = Resource.ResourceManager.GetString(name), Description = Resource.ResourceManager.GetString(name + "Description") });
                 }
             }
             context.SaveChanges();
@@ -150,7 +150,7 @@ namespace rPlanControl.bll
             SmtpConfig smtp = _configuration.GetSection("Smtp").Get<SmtpConfig>();
             using var context = Context();
             int sent = 0;
-            foreach (EmailInfo email in context.EmailInfo.Where(e => e.Status == (int)EmailStatus.RESCHEDULED && e.RescheduleDate <= DateTime.Now).ToList())
+            foreach (EmailInfo email in context.EmailInfo.Include(e => e.Template).Where(e => e.Status == (int)EmailStatus.RESCHEDULED && e.RescheduleDate <= DateTime.Now).ToList())
             {
                 var details = new EmailDetails { Email = email, Smtp = new SmtpDetails { Server = smtp.Server, Port = smtp.Port, User = smtp.User, Pass = smtp.Pass } };
                 if (Util.SendEmail(details, null, false))

@@ -51,6 +51,8 @@ namespace rPlanControl.dal
             modelBuilder.Entity<EmailTemplate>().HasKey(e => e.TemplateId);
             modelBuilder.Entity<CalendarHoliday>().HasKey(e => e.HolidayId);
             modelBuilder.Entity<EmailInfo>().HasKey(e => e.EmailId);
+            // An e-mail takes its notifications with it when deleted.
+            modelBuilder.Entity<Notifications>().HasOne(n => n.Email).WithMany().HasForeignKey(n => n.EmailId).OnDelete(DeleteBehavior.Cascade);
 
             // What the program needs before anyone can log in: the roles and permissions the code
             // checks, and the administrator (first password "admin", to be changed).
