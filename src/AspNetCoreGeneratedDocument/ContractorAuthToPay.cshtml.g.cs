@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Report_ContractorAuthToPay), @"mvc.1.0.view", @"/Views/Report/ContractorAuthToPay.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     #line default
@@ -12,13 +13,11 @@ namespace AspNetCoreGeneratedDocument
     using global::Microsoft.AspNetCore.Mvc.ViewFeatures;
     using global::Microsoft.AspNetCore.Razor.TagHelpers;
     #nullable restore
-using Syncfusion.EJ;
 
 #line default
 #line hidden
     #nullable disable
     #nullable restore
-using Syncfusion.EJ.ExportToExcel;
 
 #line default
 #line hidden

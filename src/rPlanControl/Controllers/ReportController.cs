@@ -270,7 +270,7 @@ public class ReportController : Controller
     {
         try
         {
-            return PartialView("_WorkersAuhtorizationListViewPartial");
+            return PartialView("_WorkersAuthorizationListViewPartial");
         }
         catch (Exception ex)
         {
@@ -426,22 +426,22 @@ public class ReportController : Controller
                 // Chart.js stacks these into each bar.
                 for (int j = 0; j < 3; j++)
                 {
-                    GraphInnerDataStack graphInnerData = new GraphInnerDataStack();
-                    graphInnerData.label = labels[j];
-                    graphInnerData.backgroundColor = colors[j];
+                    GraphInnerDataStack graphInnerDataStack = new GraphInnerDataStack();
+                    graphInnerDataStack.label = labels[j];
+                    graphInnerDataStack.backgroundColor = colors[j];
                     if (j == 0)
                     {
-                        graphInnerData.data = authCountForPlots;
+                        graphInnerDataStack.data = authCountForPlots;
                     }
                     else if (j == 1)
                     {
-                        graphInnerData.data = incAuthCountForPlots;
+                        graphInnerDataStack.data = incAuthCountForPlots;
                     }
                     else
                     {
-                        graphInnerData.data = noAuthCountForPlots;
+                        graphInnerDataStack.data = noAuthCountForPlots;
                     }
-                    stackGraph.data.datasets.Add(graphInnerData);
+                    stackGraph.data.datasets.Add(graphInnerDataStack);
                 }
 
                 stackGraph.data.labels = plotLabels; 

@@ -29,3 +29,11 @@ var UIService = {
         $field.trigger('change').focus();
     }
 };
+
+// Date-range inputs of the report pages: "dd/mm/yyyy - dd/mm/yyyy".
+$(function () {
+    $('.reportrange').daterangepicker({ autoUpdateInput: false, locale: { format: 'DD/MM/YYYY' } })
+        .on('apply.daterangepicker', function (e, picker) {
+            $(this).val(picker.startDate.format('DD/MM/YYYY') + ' - ' + picker.endDate.format('DD/MM/YYYY'));
+        });
+});
