@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(global::AspNetCoreGeneratedDocument.Views_Work_ExcelReport), @"mvc.1.0.view", @"/Views/Work/ExcelReport.cshtml")]
 namespace AspNetCoreGeneratedDocument
 {
     using global::System;
@@ -13,7 +14,6 @@ namespace AspNetCoreGeneratedDocument
 using rPlanControl;
 #nullable disable
 #nullable restore
-using rPlanControl.Utils;
 #nullable disable
 #nullable restore
 using rPlanControl.Models;
@@ -22,13 +22,10 @@ using rPlanControl.Models;
 using rPlanControl.MultiLanguageResources;
 #nullable disable
 #nullable restore
-using rPlanControl.bll.Managers;
 #nullable disable
 #nullable restore
-using rplancontrol.dal.Repositories;
 #nullable disable
 #nullable restore
-using rPlanControl.bll.Services;
 #nullable disable
 #nullable restore
 using rPlanControl.dal.Models;
