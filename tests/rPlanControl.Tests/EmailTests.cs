@@ -55,15 +55,15 @@ namespace rPlanControl.Tests
             await admin.GetStringAsync("/Email/Templates");
             using (var context = _site.Context())
             {
-                template = context.EmailTemplate.Single(t => t.EventType == (int)EventType.EMAIL_AVISO_CONTRATISTA).TemplateId;
+                template = context.EmailTemplate.Single(t => t.EventType == (int)EventType.RETORNO_DOCUMENTACION).TemplateId;
             }
             var files = new MultipartFormDataContent { { new ByteArrayContent(new byte[] { 1, 2 }), "MailAttachments", "rules.pdf" }, { new StringContent(template.ToString()), "TemplateId" } };
             Assert.Equal("rules.pdf", await (await admin.PostAsync("/Email/UploadTemplateFiles", files)).Content.ReadAsStringAsync());
-            await Template(admin, EventType.EMAIL_AVISO_CONTRATISTA, "[CONTRATISTA] at [OBRA]", "From [FECHA_INICIO_PLAN] in [LOCALIZACION] [NOTE]",
+            await Template(admin, EventType.RETORNO_DOCUMENTACION, "[CONTRATISTA] at [OBRA]", "From [FECHA_INICIO_PLAN] in [LOCALIZACION] [NOTE]",
                 ("IsContractor", "true"), ("IsTriggerNow", "true"), ("Attachments", "rules.pdf"));
-            Assert.Contains("form-manual-email", await admin.GetStringAsync("/Email/ManualEmailPopup?type=2"));
+            Assert.Contains("form-manual-email", await admin.GetStringAsync("/Email/ManualEmailPopup?type=5"));
 
-            string compose = await admin.GetStringAsync($"/Email/GenerateEmail?eventType=2&workId={work}&contractorId={contractor}&planStart=2026-03-02&planEnd=2026-03-06&isTriggerNow=true");
+            string compose = await admin.GetStringAsync($"/Email/GenerateEmail?eventType=5&workId={work}&contractorId={contractor}&planStart=2026-03-02&planEnd=2026-03-06&isTriggerNow=true");
             Assert.Contains("EXEC SL at EXEC work", compose);
             Assert.Contains("From 02/03/2026 - 06/03/2026 in Girona [NOTE]", compose);
             Assert.Contains("exec@contractor.cat", compose);

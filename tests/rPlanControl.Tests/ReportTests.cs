@@ -78,7 +78,7 @@ namespace rPlanControl.Tests
             Assert.Equal("02/03/2026", sheet.Cell("A4").GetString());
             Assert.Equal("ASSIST Steel", sheet.Cell("B5").GetString());
             Assert.Equal("Joan ASSIST", sheet.Cell("B6").GetString());
-            Assert.Equal("ASSIST crane", sheet.Cell("D6").GetString().Trim().TrimEnd(','));
+            Assert.Equal("ASSIST crane", sheet.Cell("D6").GetString());
             Assert.Contains(Enumerable.Range(1, 20).Select(r => sheet.Cell(r, 1).GetString()), v => v == "03/03/2026");
             Assert.DoesNotContain(Enumerable.Range(1, 30).Select(r => sheet.Cell(r, 1).GetString()), v => v == "20/03/2026");
         }
@@ -101,12 +101,16 @@ namespace rPlanControl.Tests
             Assert.Contains("<td>AUTH Steel</td><td>2</td><td>1</td><td>0</td><td>3</td>", report);
             Assert.Contains("<td>Total</td><td>2</td><td>1</td><td>1</td><td>4</td>", report);
             string file = Regex.Match(report, "downloadFile=([\\w_]+)").Groups[1].Value;
-            IXLWorksheet sheet = await Workbook(await admin.GetAsync("/Report/GetWorkersAuthorizationReportExcel?downloadFile=" + file));
+            HttpResponseMessage download = await admin.GetAsync("/Report/GetWorkersAuthorizationReportExcel?downloadFile=" + file);
+            Assert.Equal("Informe d'autorització.xlsx", download.Content.Headers.ContentDisposition.FileNameStar);
+            IXLWorksheet sheet = await Workbook(download);
             Assert.Equal(new object[] { 2.0, 1.0, 1.0, 4.0 }, new[] { "B5", "B6", "B7", "B8" }.Select(c => (object)sheet.Cell(c).GetDouble()));
             Assert.Equal("AUTH site", sheet.Cell("B4").GetString());
             Assert.Equal(new[] { "AUTH Steel", "AUTH Glass" }, new[] { "A11", "A12" }.Select(c => sheet.Cell(c).GetString()));
             Assert.Equal(HttpStatusCode.NoContent, (await admin.GetAsync("/Report/GetWorkersAuthorizationReportExcel?downloadFile=.._x")).StatusCode);
 
+            string undated = await admin.GetStringAsync($"/Report/GetWorkersAuthorizationReport2?workId={work}&daterange=");
+            Assert.Equal(5.0, (await Workbook(await admin.GetAsync("/Report/GetWorkersAuthorizationReportExcel?downloadFile=" + Regex.Match(undated, "downloadFile=([\\w_]+)").Groups[1].Value))).Cell("B8").GetDouble());
             string both = await admin.GetStringAsync($"/Report/GetWorkersAuthorizationReport2?workId=0&workIds={work}&workIds={other}&{March}");
             Assert.Contains("<td>Total</td><td>4</td><td>2</td><td>2</td><td>8</td>", both);
             Assert.Contains("AUT-AUTX-AUTX site", both);

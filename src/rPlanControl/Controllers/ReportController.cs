@@ -534,9 +534,8 @@ public class ReportController : Controller
                 style2.Borders[ExcelBordersIndex.EdgeBottom].LineStyle = ExcelLineStyle.Thin;
 
                 worksheet.Range["A1:N1"].Merge();
-                // The title reads the dates through .Value. A search without a date range throws
-                // here and ends in the catch, which returns 0.
-                worksheet.Range["A1:N1"].Text = "Informe Esradistic d'Assistencis del " + criteria.FromDate.Value.ToString("MMM dd, yyyy") + " ad " + criteria.ToDate.Value.ToString("MMM dd, yyyy");
+                // A search without a date range leaves the dates out of the title.
+                worksheet.Range["A1:N1"].Text = "Informe Esradistic d'Assistencis del " + criteria.FromDate?.ToString("MMM dd, yyyy") + " ad " + criteria.ToDate?.ToString("MMM dd, yyyy");
                 worksheet.Range["A1:N1"].CellStyle = style2;
 
                 worksheet.Range["A1"].ColumnWidth = 20;
@@ -703,7 +702,7 @@ public class ReportController : Controller
                 {
                     return NoContent();
                 }
-                string downalodFileName = "Informe d'assistència.xlsx";
+                string downalodFileName = "Informe d'autorització.xlsx";
                 // The whole file is read into memory, so the response does not depend on the
                 // stream opened below.
                 byte[] FileBytes = System.IO.File.ReadAllBytes(fullFilePath);
@@ -1109,8 +1108,8 @@ public class ReportController : Controller
                                             }
                                         }
 
-                                        worksheet.Range[row, 4].Text = day.TrimEnd(',');
-                                        worksheet.Range[row, 5].Text = machine.TrimEnd(',');
+                                        worksheet.Range[row, 4].Text = day.TrimEnd(' ', ',');
+                                        worksheet.Range[row, 5].Text = machine.TrimEnd(' ', ',');
                                         var wnote = "";
 
                                         // The worker's own note takes priority. The plan note is
