@@ -149,6 +149,8 @@ namespace rPlanControl.Tests
                 Assert.Null(context.EmailInfo.Find(id));
                 Assert.False(context.Notifications.Any(n => n.EmailId == id));
             }
+            await admin.GetAsync("/Email/GenerateReportNotesEmail?body=Notes&subject=Report%20notes&recipients=boss@site.cat");
+            Assert.Contains(_site.Smtp.ReceivedEmail, m => m.Subject == "Report notes" && m.ToAddresses.Any(a => a.Address == "boss@site.cat"));
         }
 
         [Fact]
