@@ -52,7 +52,6 @@ namespace rPlanControl.Tests
             HttpClient admin = await _site.SignIn();
             var (work, contractor) = Setup("EXEC");
             int template;
-            await admin.GetStringAsync("/Email/Templates");
             using (var context = _site.Context())
             {
                 template = context.EmailTemplate.Single(t => t.EventType == (int)EventType.RETORNO_DOCUMENTACION).TemplateId;

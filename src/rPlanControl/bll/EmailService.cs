@@ -7,7 +7,6 @@ using rPlanControl.Common;
 using rPlanControl.dal;
 using rPlanControl.dal.Entities;
 using rPlanControl.dal.Models;
-using rPlanControl.MultiLanguageResources;
 using static rPlanControl.Common.SyvinorEnums;
 
 namespace rPlanControl.bll
@@ -15,14 +14,6 @@ namespace rPlanControl.bll
     /// <summary>E-mail templates (one per event type), the e-mails built from them and their notifications.</summary>
     public class EmailService
     {
-        private static readonly Dictionary<EventType, string> EventNames = new Dictionary<EventType, string>
-        {
-            [EventType.ORDEN_INICIO_OBRA] = "lblEventNewCreatedWork",
-            [EventType.EMAIL_AVISO_CONTRATISTA] = "lblEventNewPlannedContractor",
-            [EventType.SOLICITUD_DOCUMENTACION] = "lblEventIncompleteDocumetation",
-            [EventType.RETORNO_DOCUMENTACION] = "lblEventRejectedDocument"
-        };
-
         private readonly IConfiguration _configuration;
 
         public EmailService(IConfiguration configuration)
@@ -37,18 +28,10 @@ namespace rPlanControl.bll
 
         #region Templates
 
-        /// <summary>The template of every event type; an event without one gets an inactive, empty template.</summary>
+        /// <summary>The template of every event type (seeded with the database).</summary>
         public List<EmailTemplate> GetAllEmailTemplate()
         {
             using var context = Context();
-            foreach (var (type, name) in EventNames)
-            {
-                if (!context.EmailTemplate.Any(t => t.EventType == (int)type))
-                {
-                    context.EmailTemplate.Add(new EmailTemplate { EventType = (int)type, Event = Resource.ResourceManager.GetString(name), Description = Resource.ResourceManager.GetString(name + "Description") });
-                }
-            }
-            context.SaveChanges();
             return context.EmailTemplate.OrderBy(t => t.EventType).ToList();
         }
 
@@ -60,7 +43,8 @@ namespace rPlanControl.bll
 
         public EmailTemplate GetEmailTemplateByEventType(int eventType)
         {
-            return GetAllEmailTemplate().FirstOrDefault(t => t.EventType == eventType);
+            using var context = Context();
+            return context.EmailTemplate.FirstOrDefault(t => t.EventType == eventType);
         }
 
         public bool UpdateEmailTemplate(EmailTemplate template)

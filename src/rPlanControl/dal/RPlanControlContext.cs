@@ -2,6 +2,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using rPlanControl.Common;
 using rPlanControl.dal.Entities;
+using rPlanControl.MultiLanguageResources;
 
 namespace rPlanControl.dal
 {
@@ -72,9 +73,26 @@ namespace rPlanControl.dal
                 new RolePermision { RolePermisionId = 2, RoleId = 1, PermissionId = 102 },
                 new RolePermision { RolePermisionId = 3, RoleId = 1, PermissionId = 103 },
                 new RolePermision { RolePermisionId = 4, RoleId = 1, PermissionId = 202 });
+            // One e-mail template per event type, inactive and empty until edited.
+            modelBuilder.Entity<EmailTemplate>().HasData(
+                Template(1, SyvinorEnums.EventType.ORDEN_INICIO_OBRA, "lblEventNewCreatedWork"),
+                Template(2, SyvinorEnums.EventType.EMAIL_AVISO_CONTRATISTA, "lblEventNewPlannedContractor"),
+                Template(3, SyvinorEnums.EventType.SOLICITUD_DOCUMENTACION, "lblEventIncompleteDocumetation"),
+                Template(4, SyvinorEnums.EventType.RETORNO_DOCUMENTACION, "lblEventRejectedDocument"));
             modelBuilder.Entity<Calendar>().HasData(new Calendar { CalendarId = 1, Name = "Nacional", ParentId = 0, Type = "National" });
             modelBuilder.Entity<User>().HasData(
                 new User { UserId = 1, Code = "ADMIN", Name = "Administrador", Email = "admin@localhost", RoleId = 1, Password = Util.ComputeHash("admin"), IsLocked = false });
+        }
+
+        private static EmailTemplate Template(int id, SyvinorEnums.EventType type, string name)
+        {
+            return new EmailTemplate
+            {
+                TemplateId = id,
+                EventType = (int)type,
+                Event = Resource.ResourceManager.GetString(name),
+                Description = Resource.ResourceManager.GetString(name + "Description")
+            };
         }
     }
 }
