@@ -193,12 +193,13 @@ namespace rPlanControl.bll
         {
             using var context = new RPlanControlContext(_configuration);
             var workers = criteria.HiddenState == 1
-                ? context.WorkWorker.Where(ww => ww.WorkId == criteria.WorkId).Select(ww => new { ww.Worker.SubContractorId, Status = ww.Status ?? 0 }).ToList()
+                ? context.WorkWorker.Where(ww => ww.WorkId == criteria.WorkId)
+                    .Select(ww => new { Contractor = context.SubContractor.Where(c => c.SubContractorId == ww.Worker.SubContractorId).Select(c => c.Name).FirstOrDefault(), Status = ww.Status ?? 0 }).ToList()
                 : Rows(context, criteria).Where(r => r.Day.AssistStatus == true).GroupBy(r => r.Day.WorkerId)
-                    .Select(g => new { context.Worker.Find(g.Key).SubContractorId, g.First().Status }).ToList();
-            return workers.GroupBy(w => w.SubContractorId).Select(g => new ContractorAuthPayModel
+                    .Select(g => new { g.First().Contractor, g.First().Status }).ToList();
+            return workers.GroupBy(w => w.Contractor).Select(g => new ContractorAuthPayModel
             {
-                ContractorName = context.SubContractor.Find(g.Key)?.Name,
+                ContractorName = g.Key,
                 Workers = g.Count(),
                 Authorized = g.Count(w => w.Status == 1),
                 IncAuthorized = g.Count(w => w.Status == 2),
