@@ -51,10 +51,8 @@ namespace rPlanControl.bll
         /// <summary>Keeps the e-mail to be sent on its RescheduleDate.</summary>
         public bool SendEmailLater(EmailInfo email)
         {
-            using var context = new RPlanControlContext(_configuration);
             email.Status = (int)EmailStatus.RESCHEDULED;
-            context.EmailInfo.Add(email);
-            return context.SaveChanges() > 0;
+            return new EmailService(_configuration).SaveEmailInfo(email);
         }
     }
 }
