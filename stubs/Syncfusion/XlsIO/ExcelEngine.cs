@@ -211,14 +211,12 @@ namespace Syncfusion.XlsIO
 
         public string Text
         {
-            get => _range.FirstCell().GetString();
             set => _range.Value = value;
         }
 
         /// <summary>A number written as text is stored as a number, as the workbook engine does.</summary>
         public string Value
         {
-            get => _range.FirstCell().GetString();
             set => _range.Value = double.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out double number) ? number : value;
         }
 
