@@ -153,9 +153,11 @@ namespace rPlanControl.Tests
         }
 
         [Fact]
-        public async Task DueMailsAreSentOnceByTheTimedServiceAndTheQuartzJob()
+        public async Task DueMailsAreSentOnceByTheTimedServiceAndTheQuartzJobButAPopUpDraftWaitsForSend()
         {
             HttpClient admin = await _site.SignIn();
+            await Template(admin, EventType.SOLICITUD_DOCUMENTACION, "Draft", "x", ("IsOtherEmails", "true"), ("OtherEmails", "draft@site.cat"));
+            Assert.Contains("draft@site.cat", await admin.GetStringAsync("/Email/GenerateEmail?eventType=3&isTriggerNow=true"));
             int timed, quartz;
             using (var context = _site.Context())
             {
@@ -175,17 +177,20 @@ namespace rPlanControl.Tests
             await Task.Delay(1000);
             await service.StopAsync(CancellationToken.None);
             Assert.Single(_site.Smtp.ReceivedEmail, m => m.ToAddresses.Any(a => a.Address == "timed@site.cat"));
-            Assert.DoesNotContain(_site.Smtp.ReceivedEmail, m => m.ToAddresses.Any(a => a.Address == "later@site.cat"));
+            Assert.DoesNotContain(_site.Smtp.ReceivedEmail, m => m.ToAddresses.Any(a => a.Address == "later@site.cat" || a.Address == "draft@site.cat"));
             using (var context = _site.Context())
             {
                 Assert.False(context.Notifications.Any(n => n.EmailId == timed));
-                var c = new EmailInfo { Recipients = "quartz@site.cat", Subject = "Due", HtmlBody = "x", RescheduleDate = DateTime.Now.AddMinutes(-1) };
-                context.Add(c);
-                context.SaveChanges();
-                quartz = c.EmailId;
+            }
+            string past = DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-ddTHH:mm");
+            await SiteFactory.Post(admin, "/Common/SendEmailLater", ("Recipients", "quartz@site.cat"), ("Subject", "Due later"), ("HtmlBody", "x"), ("RescheduleDate", past));
+            using (var context = _site.Context())
+            {
+                quartz = context.EmailInfo.Single(e => e.Subject == "Due later").EmailId;
             }
             await admin.GetAsync("/Email/TestSchedular");
             await Until(() => Status(quartz) == (int)EmailStatus.SENT);
+            Assert.DoesNotContain(_site.Smtp.ReceivedEmail, m => m.ToAddresses.Any(a => a.Address == "draft@site.cat"));
         }
 
         private int Status(int id)

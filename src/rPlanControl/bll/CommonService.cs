@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.EntityFrameworkCore;
@@ -48,11 +49,15 @@ namespace rPlanControl.bll
             context.Work.Where(w => w.WorkId == workId).ExecuteUpdate(u => u.SetProperty(w => w.EmailConfigured, true));
         }
 
-        /// <summary>Keeps the e-mail to be sent on its RescheduleDate.</summary>
+        /// <summary>Keeps the e-mail to be sent on its RescheduleDate, with its notification as the e-mail pages schedule it.</summary>
         public bool SendEmailLater(EmailInfo email)
         {
             email.Status = (int)EmailStatus.RESCHEDULED;
-            return new EmailService(_configuration).SaveEmailInfo(email);
+            var emailService = new EmailService(_configuration);
+            return emailService.SaveEmailInfo(email) && emailService.SaveNotification(new Notifications
+            {
+                CreatedDate = DateTime.Today, Title = email.Subject, Description = email.Subject, EmailId = email.EmailId, RescheduledDate = email.RescheduleDate
+            });
         }
     }
 }

@@ -128,13 +128,15 @@ namespace rPlanControl.bll
             context.SaveChanges();
         }
 
-        /// <summary>Sends the rescheduled e-mails whose date has come, marks them sent and drops their notifications; how many went.</summary>
+        /// <summary>Sends the scheduled e-mails (rescheduled, with a notification) whose date has come, marks them sent and drops their notifications; how many went.
+        /// A compose pop-up's draft has no notification and waits for its Send button.</summary>
         public int SendDueEmails()
         {
             SmtpConfig smtp = _configuration.GetSection("Smtp").Get<SmtpConfig>();
             using var context = Context();
             int sent = 0;
-            foreach (EmailInfo email in context.EmailInfo.Include(e => e.Template).Where(e => e.Status == (int)EmailStatus.RESCHEDULED && e.RescheduleDate <= DateTime.Now).ToList())
+            foreach (EmailInfo email in context.EmailInfo.Include(e => e.Template).Where(e => e.Status == (int)EmailStatus.RESCHEDULED && e.RescheduleDate <= DateTime.Now
+                && context.Notifications.Any(n => n.EmailId == e.EmailId)).ToList())
             {
                 var details = new EmailDetails { Email = email, Smtp = new SmtpDetails { Server = smtp.Server, Port = smtp.Port, User = smtp.User, Pass = smtp.Pass } };
                 if (Util.SendEmail(details, null, false))
