@@ -86,9 +86,18 @@ namespace rPlanControl.Tests
             string page = await admin.GetStringAsync($"/Document/Index?s={Uri.EscapeDataString(Util.Encrypt(contractor.ToString()))}&workid={work}");
             Assert.Contains("OWE SL", page);
             Assert.Contains("btnConfigureDocuments", page);
-            string list = await admin.GetStringAsync($"/Document/AllContractorDocumentList?workId={work}&subcontractorId={contractor}");
+            using (var context = _site.Context())
+            {
+                context.DocumentType.Add(new DocumentType { Name = "OWE freelance", Abreviation = "AUT", General = 1, Freelancer = 1 });
+                context.SaveChanges();
+            }
+            string list = await admin.GetStringAsync($"/Document/AllContractorDocumentList?workId={work}&subcontractorId={contractor}&freelancer=1");
             Assert.Contains("OWE general", list);
             Assert.DoesNotContain("OWE specific", list);
+            Assert.DoesNotContain("OWE freelance", list);
+            list = await admin.GetStringAsync($"/Document/AllContractorDocumentList?workId={work}&subcontractorId={contractor}&freelancer=3");
+            Assert.Contains("OWE freelance", list);
+            Assert.DoesNotContain("OWE general", list);
 
             Assert.Contains("OWE specific", await admin.GetStringAsync("/Document/LoadDocumentTypeConfigurationPartial?workId=" + work));
             Assert.Equal("true", await admin.GetStringAsync($"/Document/SaveContractorDocumentConfig?documentTypeId={specific}&subContractorId=0&inSubContract=1&inWorker=1&subContractorDocumentId=0&workIdRow=0&workId={work}"));
@@ -114,7 +123,8 @@ namespace rPlanControl.Tests
             HttpClient admin = await _site.SignIn();
             Assert.Contains("id=\"frm_AttachDocument\"", await admin.GetStringAsync($"/Document/AttachDocumentModelPartial?subContractorDocumentId=0&subContractorId={contractor}&docTypeId={general}&workId={work}"));
             var saved = await admin.PostAsync("/Document/SaveDocument", Upload("insurance.pdf", ("SubContractorDocumentId", "0"), ("SubContractorId", contractor.ToString()), ("WorkerDocumentId", "0"), ("WorkerId", "0"),
-                ("DocumentTypeId", general.ToString()), ("WorkId", work.ToString()), ("General", "1"), ("Specific", "0"), ("docExpireDate", "31/12/2027"), ("Note", "Yearly")));
+                ("DocumentTypeId", general.ToString()), ("WorkId", work.ToString()), ("General", "1"), ("Specific", "0"), ("docExpireDate", "31/12/2027"), ("Note", "Yearly"),
+                ("DocumentType.Name", "UPL general"), ("DocumentType.Note", "")));
             Assert.Contains("AllContractorDocumentList", saved.Headers.Location.OriginalString);
             SubContractorDocument doc;
             using (var context = _site.Context())
@@ -126,6 +136,7 @@ namespace rPlanControl.Tests
 
             Assert.Contains("UPL SL", await admin.GetStringAsync("/Document/SecurityGenericPartial"));
             Assert.Contains("divGeneralDoc", await admin.GetStringAsync("/Document/SecurityDocumentView"));
+            Assert.Contains("href=\"/Document/SecurityDocumentView\"", await admin.GetStringAsync("/Document/ExpirationDocumentWorke"));
             string info = await (await SiteFactory.Post(admin, "/Document/GetDocumentMoreInfoModal", ("documentId", doc.SubContractorDocumentId.ToString()), ("isContractor", "1"), ("isPendingApprovalView", "1"), ("documentStateClassName", "bg-grey"))).Content.ReadAsStringAsync();
             Assert.Contains("insurance.pdf", info);
             Assert.Equal("true", await (await SiteFactory.Post(admin, "/Document/ApprovedDocument", ("id", doc.SubContractorDocumentId.ToString()), ("text", "CDOC"))).Content.ReadAsStringAsync());
@@ -167,7 +178,14 @@ namespace rPlanControl.Tests
         {
             var (work, contractor, worker, general, _) = Setup("WRK");
             HttpClient admin = await _site.SignIn();
-            Assert.Contains("WRK general", await admin.GetStringAsync($"/Document/ContractorWorkerList?subcontractorId={contractor}&workId={work}"));
+            using (var context = _site.Context())
+            {
+                context.DocumentType.Add(new DocumentType { Name = "WRK freelance", Abreviation = "AUT", General = 1, Freelancer = 1 });
+                context.SaveChanges();
+            }
+            string workers = await admin.GetStringAsync($"/Document/ContractorWorkerList?subcontractorId={contractor}&workId={work}");
+            Assert.Contains("WRK general", workers);
+            Assert.DoesNotContain("WRK freelance", workers);
             Assert.Contains("Marcar", await admin.GetStringAsync($"/Document/ContractorWorkerDocumentList?workerId={worker}&workId={work}&subcontractorId={contractor}"));
             Assert.Equal("true", await admin.GetStringAsync($"/Document/MarkWorkerDocument?workId={work}&workerId={worker}&documentTypeId={general}&ExpDate=01/02/2027"));
             int marked;
@@ -179,12 +197,12 @@ namespace rPlanControl.Tests
             Assert.Equal("true", await admin.GetStringAsync($"/Document/UnmarkWorkerDocument?workerDocumentId={marked}"));
 
             var saved = await admin.PostAsync("/Document/SaveDocument", Upload("dni.png", ("SubContractorDocumentId", "0"), ("SubContractorId", contractor.ToString()), ("WorkerDocumentId", "0"), ("Exist", "No"), ("WorkerId", worker.ToString()),
-                ("DocumentTypeId", general.ToString()), ("WorkId", work.ToString()), ("General", "1"), ("Specific", "0"), ("docExpireDate", "01/01/2028")));
+                ("DocumentTypeId", general.ToString()), ("WorkId", work.ToString()), ("General", "1"), ("Specific", "0"), ("docExpireDate", "01/01/2028"), ("DocumentType.Name", "WRK general")));
             Assert.Contains("ContractorWorkerList", saved.Headers.Location.OriginalString);
             int uploaded;
             using (var context = _site.Context())
             {
-                uploaded = context.WorkerDocument.Single(d => d.WorkerId == worker && d.active == true).WorkerDocumentId;
+                uploaded = context.WorkerDocument.Single(d => d.WorkerId == worker && d.active == true && d.DocumentTypeId == general).WorkerDocumentId;
             }
             Assert.Equal(new byte[] { 37, 80, 68, 70 }, await admin.GetByteArrayAsync("/Document/DownloadWorkerDocument?id=" + uploaded));
             Assert.Equal("true", await (await SiteFactory.Post(admin, "/Document/ApprovedDocument", ("id", uploaded.ToString()), ("text", "WDOC"))).Content.ReadAsStringAsync());
@@ -198,7 +216,9 @@ namespace rPlanControl.Tests
             HttpClient admin = await _site.SignIn();
             await admin.PostAsync("/Document/SaveDocument", Upload("exp.pdf", ("SubContractorDocumentId", "0"), ("SubContractorId", contractor.ToString()), ("WorkerDocumentId", "0"), ("Exist", "No"), ("WorkerId", worker.ToString()),
                 ("DocumentTypeId", general.ToString()), ("WorkId", work.ToString()), ("Specific", "0"), ("docExpireDate", "01/01/2026")));
-            Assert.Contains("EXP", await admin.GetStringAsync($"/Document/ExpirationDocumentWorke?ContractorId={contractor}"));
+            string page = await admin.GetStringAsync($"/Document/ExpirationDocumentWorke?ContractorId={contractor}");
+            Assert.Contains("EXP", page);
+            Assert.Equal(3, page.Split("<option value=\"\"></option>").Length - 1);
             Assert.Contains($"<option value=\"{worker}\">", await admin.GetStringAsync("/Document/GetWorkerListbyContractorDropDown?ContractorId=" + contractor));
             string list = await admin.GetStringAsync($"/Document/GetExpirationDocumentListbyWorker?workId={work}&workerId={worker}&contractorId=0");
             Assert.Contains("EXP general", list);

@@ -1074,9 +1074,10 @@ namespace rPlanControl.Controllers
             try
             {
                 DropdownListItems ITEMS = new DropdownListItems(_configuration);
-                ViewBag.workList = ITEMS.GetAllWorks();
-                ViewBag.WorkerList = ITEMS.GetAllWorkers(ContractorId);
-                ViewBag.ContractorList = ITEMS.GetAllSubContractors();
+                var empty = new SelectListItem("", "");
+                ViewBag.workList = ITEMS.GetAllWorks().Prepend(empty).ToList();
+                ViewBag.WorkerList = ITEMS.GetAllWorkers(ContractorId).Prepend(empty).ToList();
+                ViewBag.ContractorList = ITEMS.GetAllSubContractors().Prepend(empty).ToList();
                 return View();
             }
             catch (Exception ex)

@@ -213,13 +213,14 @@ namespace rPlanControl.bll
 
         #region Documents owed
 
-        /// <summary>The types a contractor owes on the work (the general ones and those the work asks for), each with the contractor's document.</summary>
+        /// <summary>The types a contractor owes on the work (the general ones of its kind, freelance for an individual business (type 2 or 3), and those the work asks for), each with the contractor's document.</summary>
         public List<DocumentModel> GetAllContractorDocumentList(int workId, int markId, int subContractorId, int parentId, int freelancer)
         {
             using var context = Context();
             var docs = context.SubContractorDocument.Where(d => d.SubContractorId == subContractorId && d.active != false).ToList();
             var asked = context.SubContractorDocument.Where(d => d.WorkId == workId && d.InSubContractor == 1 && d.active != false).Select(d => d.DocumentTypeId).Distinct().ToList();
-            return context.DocumentType.Where(t => t.General == 1 || (t.Specific == 1 && asked.Contains(t.DocumentTypeId))).OrderBy(t => t.Name).ToList().Select(t =>
+            int flag = freelancer > 1 ? 1 : 0;
+            return context.DocumentType.Where(t => (t.General == 1 && t.Freelancer == flag) || (t.Specific == 1 && asked.Contains(t.DocumentTypeId))).OrderBy(t => t.Name).ToList().Select(t =>
             {
                 SubContractorDocument doc = t.Specific == 1
                     ? docs.FirstOrDefault(d => d.DocumentTypeId == t.DocumentTypeId && d.WorkId == workId)
@@ -234,14 +235,15 @@ namespace rPlanControl.bll
             }).ToList();
         }
 
-        /// <summary>The types a worker owes on the work (the general ones and those the work asks of the contractor's workers), each with the worker's document.</summary>
+        /// <summary>The types a worker owes on the work (the general ones of its worker type, as GetDocumentListByWorkerType, and those the work asks of the contractor's workers), each with the worker's document.</summary>
         public List<DocumentModel> GetAllWorkerDocumentList(int workId, int workerId, int subContractorId, int? workerType = null)
         {
             using var context = Context();
             var asked = context.SubContractorDocument.Where(d => d.WorkId == workId && d.SubContractorId == subContractorId && d.InWorker == 1 && d.active != false).ToList();
             var askedIds = asked.Select(a => a.DocumentTypeId).ToList();
             var docs = context.WorkerDocument.Where(d => d.WorkerId == workerId && d.active != false).ToList();
-            return context.DocumentType.Where(t => t.General == 1 || (t.Specific == 1 && askedIds.Contains(t.DocumentTypeId))).OrderBy(t => t.Name).ToList().Select(t =>
+            int? flag = workerType == null ? null : workerType == (int)Common.SyvinorEnums.WorkerType.Autonomous ? 1 : 0;
+            return context.DocumentType.Where(t => (t.General == 1 && (flag == null || t.Freelancer == flag)) || (t.Specific == 1 && askedIds.Contains(t.DocumentTypeId))).OrderBy(t => t.Name).ToList().Select(t =>
             {
                 SubContractorDocument ask = asked.FirstOrDefault(a => a.DocumentTypeId == t.DocumentTypeId);
                 WorkerDocument doc = docs.Where(d => d.DocumentTypeId == t.DocumentTypeId && (t.Specific != 1 || d.WorkId == workId)).OrderByDescending(d => d.State).FirstOrDefault();
@@ -320,6 +322,7 @@ namespace rPlanControl.bll
             if (doc == null)
             {
                 cd.SubContractorDocumentId = 0;
+                cd.DocumentType = null;
                 doc = context.SubContractorDocument.Add(cd).Entity;
             }
             doc.Document = cd.Document;
@@ -385,6 +388,7 @@ namespace rPlanControl.bll
                 .ExecuteUpdate(u => u.SetProperty(d => d.active, false));
             doc.WorkerDocumentId = 0;
             doc.active = true;
+            doc.DocumentType = null;
             context.WorkerDocument.Add(doc);
             context.SaveChanges();
         }
