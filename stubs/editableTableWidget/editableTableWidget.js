@@ -31,8 +31,12 @@
             });
             editor.on('blur', function () { close(true); });
             editor.on('keydown', function (e) {
-                if (e.which === 13) { close(true); }
-                if (e.which === 27) { close(false); }
+                if (e.which === 13 || e.which === 27) {
+                    // The key that closes the editor goes no further, so an alert that the change opens stays.
+                    e.preventDefault();
+                    e.stopPropagation();
+                    close(e.which === 13);
+                }
             });
         });
     };

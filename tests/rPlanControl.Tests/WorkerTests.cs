@@ -193,6 +193,7 @@ namespace rPlanControl.Tests
             string rows = await admin.GetStringAsync($"/Worker/GetDayWorkWorkerForContractor?cid={sub}&wid={work}&plantype=0&f=1&date=2026-05-04");
             Assert.Contains("class=\"day-workworker-row", rows);
             Assert.Contains($"data-worker=\"{planned}\"", rows);
+            Assert.Contains($"data-worker=\"{planned}\"", await admin.GetStringAsync($"/Worker/GetDayWorkWorkerForContractor?cid={sub}&wid={work}&plantype=0&f=0&date=2026-05-05"));
             Assert.Contains("id=\"dww-planned\" checked=\"checked\"", rows);
             Assert.Contains(">DAI</h4>", rows);
             Assert.DoesNotContain("Free", rows);

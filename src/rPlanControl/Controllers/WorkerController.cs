@@ -508,6 +508,7 @@ namespace rPlanControl.Controllers
 					DayWorkWorker dww = dWorkers.FirstOrDefault(m => m.WorkWorkerId == item.WorkWorkerId) ?? new DayWorkWorker();
 
 					dww.WorkWorkerId = item.WorkWorkerId;
+					dww.WorkerId = item.WorkerId;
 					dww.Name = item.Worker.Names;
 					dww.Planned = dww.Planned ?? false;
 					dww.Status = dww.Status ?? 0;
