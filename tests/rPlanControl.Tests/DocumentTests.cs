@@ -95,7 +95,21 @@ namespace rPlanControl.Tests
             Assert.Contains("OWE general", list);
             Assert.DoesNotContain("OWE specific", list);
             Assert.DoesNotContain("OWE freelance", list);
-            list = await admin.GetStringAsync($"/Document/AllContractorDocumentList?workId={work}&subcontractorId={contractor}&freelancer=3");
+            int business, freelanceType;
+            using (var context = _site.Context())
+            {
+                var sub = new SubContractor { Name = "OWE autonom", SubContractorType = 2 };
+                context.SubContractor.Add(sub);
+                context.SaveChanges();
+                (business, freelanceType) = (sub.SubContractorId, context.DocumentType.Single(t => t.Name == "OWE freelance").DocumentTypeId);
+            }
+            var saved = await admin.PostAsync("/Document/SaveDocument", Upload("reta.pdf", ("SubContractorDocumentId", "0"), ("SubContractorId", business.ToString()), ("WorkerDocumentId", "0"), ("WorkerId", "0"),
+                ("DocumentTypeId", freelanceType.ToString()), ("WorkId", work.ToString()), ("General", "1"), ("Specific", "0"), ("Freelancer", "1"), ("docExpireDate", "31/12/2027")));
+            list = await admin.GetStringAsync(saved.Headers.Location.OriginalString);
+            using (var context = _site.Context())
+            {
+                Assert.Contains($"data-id=\"{context.SubContractorDocument.Single(d => d.SubContractorId == business).SubContractorDocumentId}\"", list);
+            }
             Assert.Contains("OWE freelance", list);
             Assert.DoesNotContain("OWE general", list);
 

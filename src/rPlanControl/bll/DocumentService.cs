@@ -213,13 +213,13 @@ namespace rPlanControl.bll
 
         #region Documents owed
 
-        /// <summary>The types a contractor owes on the work (the general ones of its kind, freelance for an individual business (type 2 or 3), and those the work asks for), each with the contractor's document.</summary>
+        /// <summary>The types a contractor owes on the work (the general ones of its stored kind, freelance for an individual business (type 2 or 3), and those the work asks for), each with the contractor's document.</summary>
         public List<DocumentModel> GetAllContractorDocumentList(int workId, int markId, int subContractorId, int parentId, int freelancer)
         {
             using var context = Context();
             var docs = context.SubContractorDocument.Where(d => d.SubContractorId == subContractorId && d.active != false).ToList();
             var asked = context.SubContractorDocument.Where(d => d.WorkId == workId && d.InSubContractor == 1 && d.active != false).Select(d => d.DocumentTypeId).Distinct().ToList();
-            int flag = freelancer > 1 ? 1 : 0;
+            int flag = context.SubContractor.Where(s => s.SubContractorId == subContractorId).Select(s => s.SubContractorType).FirstOrDefault() > 1 ? 1 : 0;
             return context.DocumentType.Where(t => (t.General == 1 && t.Freelancer == flag) || (t.Specific == 1 && asked.Contains(t.DocumentTypeId))).OrderBy(t => t.Name).ToList().Select(t =>
             {
                 SubContractorDocument doc = t.Specific == 1
