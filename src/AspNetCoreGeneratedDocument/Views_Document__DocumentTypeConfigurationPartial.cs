@@ -101,7 +101,7 @@ using Microsoft.AspNetCore.Mvc.TagHelpers;
             var workIdRow = $(this).parent().find('input.workIdRow').val();
 
             if (this.checked) {
-                $('.Insubcontract').val(1);
+                $(this).val(1);
                 inSubContract = 1;
                 $(this).attr('checked', true);
             }
@@ -144,7 +144,7 @@ using Microsoft.AspNetCore.Mvc.TagHelpers;
             var workIdRow = $(this).parent().find('input.workIdRow').val();
 
             if (this.checked) {
-                $('.Inworker').val(1);
+                $(this).val(1);
                 inWorker = 1;
                 $(this).attr('checked', true);
             }

@@ -77,7 +77,7 @@ using rPlanControl.MultiLanguageResources;
     function DownloadDocument(Document) {
 
         //$('#app_mask').fadeIn();
-        var url = ""/Document/DownloadDocument?path="" + Document;
+        var url = ""/Document/DownloadDocument?path="" + encodeURIComponent(Document);
         window.open(url, ""_blank"");
         //$('#app_mask').fadeOut();
     };
@@ -118,7 +118,7 @@ using rPlanControl.MultiLanguageResources;
 #line default
 #line hidden
 #nullable disable
-            // Only documentId and docType are sent, as GET query values. With dataType html the
+            // Only documentId and docType are sent, as POST form values. With dataType html the
             // response arrives as text, so the row is removed only when the body is exactly the
             // lowercase text true. Any other answer, including True, leaves the table unchanged
             // and shows no message.
@@ -131,6 +131,7 @@ using rPlanControl.MultiLanguageResources;
                 else {
                     $.ajax({
                         url: ""/Document/DeleteExpireDocument"",//?documentId="" + documentId + ""&docType="" + docType + ""&path="" +document,
+                        type: ""POST"",
                         dataType: ""html"",
                         data: { ""documentId"": documentId, ""docType"": docType},
                         success: function (result) {
@@ -338,7 +339,7 @@ WriteAttributeValue("", 2753, item.Id, 2753, 8, false);
             WriteAttributeValue("", 3526, "DownloadDocument(\'", 3526, 18, true);
 #nullable restore
 #line 102 "C:\Users\builduser\source\repos\Lorsatix.Rplan-Control.Backend\rPlanControl.Web\Views\Document\_ExpirationDocumetList.cshtml"
-WriteAttributeValue("", 3544, item.Document, 3544, 14, false);
+WriteAttributeValue("", 3544, System.Web.HttpUtility.JavaScriptStringEncode(item.Document), 3544, 14, false);
 
 #line default
 #line hidden

@@ -167,12 +167,15 @@ namespace AspNetCoreGeneratedDocument
             // temporary anchor is added to the body before click() and removed right after it. The
             // mask only covers this synchronous loop, not the downloads themselves. The upload
             // button opens the hidden file input.
-            WriteLiteral("\"\r\n                });\r\n\r\n                return;\r\n            }\r\n\r\n            UIService.showMask();\r\n            let attachmentsList = attachments.split(\',\');\r\n            attachmentsList.forEach(file => {\r\n                if (file != \"\" || file != undefined) {\r\n                    let filePath = \'/DocumentTypeAttachments/\' + documentType + \'/\' + file;\r\n                    var a = document.createElement(\'A\');\r\n                    a.href = filePath;\r\n                    a.download = filePath.substr(filePath.lastIndexOf(\'/\') + 1);\r\n                    document.body.appendChild(a);\r\n                    a.click();\r\n                    document.body.removeChild(a);\r\n                }\r\n            });\r\n            UIService.hideMask();\r\n        });\r\n\r\n        $(\'#documentUploadBtn\').click(function () {\r\n            $(\'#uploadFile\').trigger(\'click\');\r\n        });\r\n\r\n        $(\'#uploadFile\').change(function () {\r\n         ");
+            WriteLiteral("\"\r\n                });\r\n\r\n                return;\r\n            }\r\n\r\n            UIService.showMask();\r\n            let attachmentsList = attachments.split(\',\');\r\n            attachmentsList.forEach(file => {\r\n                if (file != \"\" && file != undefined) {\r\n                    let filePath = \'/DocumentTypeAttachments/\' + documentType + \'/\' + file;\r\n                    var a = document.createElement(\'A\');\r\n                    a.href = filePath;\r\n                    a.download = filePath.substr(filePath.lastIndexOf(\'/\') + 1);\r\n                    document.body.appendChild(a);\r\n                    a.click();\r\n                    document.body.removeChild(a);\r\n                }\r\n            });\r\n            UIService.hideMask();\r\n        });\r\n\r\n        $(\'#documentUploadBtn\').click(function () {\r\n            $(\'#uploadFile\').trigger(\'click\');\r\n        });\r\n\r\n        $(\'#uploadFile\').change(function () {\r\n         ");
             // Only the chosen file's name is shown in #Document, while the file stays in the input
             // for FormData. isDocumentUploaded later sends the update through moveToHistoryAndSave
             // instead of a details-only post. After the screen has been reset by a delete, Update
             // follows the same validate-and-save path as a new document.
-            WriteLiteral(@"   let fileName = $(this)[0].files[0].name;
+            WriteLiteral(@"   if (this.files.length == 0) {
+                return;
+            }
+            let fileName = $(this)[0].files[0].name;
             $('#Document').val(fileName);
 
             //Disables Delete & View Buttons on New Document Upload
@@ -656,8 +659,8 @@ namespace AspNetCoreGeneratedDocument
 #line default
 #line hidden
 #nullable disable
-            // The three values are compared as plain strings with the values read on load. Any
-            // single difference counts as a change.
+            // A newly picked file counts as a change. Otherwise the three values are compared as
+            // plain strings with the values read on load, and any single difference counts.
             WriteLiteral(@""");
                     UIService.hideMask();
                 }
@@ -669,7 +672,7 @@ namespace AspNetCoreGeneratedDocument
             let expirationDate = $('#ExpirationDate').val();
             let documentNote = $('#Note').val();
 
-            let isModified = false;
+            let isModified = isDocumentUploaded;
 
             if (uploadedDocument != initialUploadedDocument) {
                 isModified = true;
@@ -728,6 +731,7 @@ namespace AspNetCoreGeneratedDocument
             $.get(""/Email/GenerateEmail?eventType=5&contractorId="" + contractorId, function (view) {
 
                 if (view == """") {
+                    UIService.hideMask();
                     return;
  ");
             // The e-mail form comes from GenerateEmail for the contractor in #SubContractorId. An
@@ -744,6 +748,8 @@ namespace AspNetCoreGeneratedDocument
                 modal.modal('show');
                 UIService.hideMask();
 
+            }).fail(function () {
+                UIService.hideMask();
             });
         }
 

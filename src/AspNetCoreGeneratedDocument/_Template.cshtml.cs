@@ -137,6 +137,9 @@ namespace AspNetCoreGeneratedDocument
                 else {
                     UIService.ErrorToast();
                 }
+            }).fail(function () {
+                UIService.hideMask();
+                UIService.ErrorToast();
             });
         });
 

@@ -68,12 +68,16 @@ namespace rPlanControl.Tests
             await admin.GetAsync($"/Document/MarkWorkerDocument?workId={work}&workerId={worker}&documentTypeId={id}&ExpDate=01/01/2030");
             Assert.Equal("1", await admin.GetStringAsync("/DocumentMaintenance/CheckContractorWorkerDocument?documentTypeId=" + id));
 
-            Assert.Equal("true", await admin.GetStringAsync($"/DocumentMaintenance/DeleteDocumentType?documentTypeId={id}&IsToDelete=0"));
+            string token = await SiteFactory.Token(admin, "/DocumentMaintenance/Index");
+            Assert.Equal("true", await (await SiteFactory.Post(admin, "/DocumentMaintenance/DeleteDocumentType", ("documentTypeId", id.ToString()), ("IsToDelete", "0"), ("__RequestVerificationToken", token))).Content.ReadAsStringAsync());
             await SiteFactory.Post(admin, "/DocumentMaintenance/SaveDocumentType", ("Name", "Unused"), ("Abreviation", "UNU"));
             using (var context = _site.Context())
             {
                 int unused = context.DocumentType.Single(t => t.Name == "Unused").DocumentTypeId;
-                Assert.Equal("true", await admin.GetStringAsync($"/DocumentMaintenance/DeleteDocumentType?documentTypeId={unused}"));
+                // A plain link to the address deletes nothing.
+                await admin.GetAsync($"/DocumentMaintenance/DeleteDocumentType?documentTypeId={unused}");
+                Assert.Contains("Unused", await admin.GetStringAsync("/DocumentMaintenance/DocumentTypeList"));
+                Assert.Equal("true", await (await SiteFactory.Post(admin, "/DocumentMaintenance/DeleteDocumentType", ("documentTypeId", unused.ToString()), ("__RequestVerificationToken", token))).Content.ReadAsStringAsync());
             }
             Assert.DoesNotContain("Unused", await admin.GetStringAsync("/DocumentMaintenance/DocumentTypeList"));
         }
@@ -244,8 +248,24 @@ namespace rPlanControl.Tests
             {
                 id = context.WorkerDocument.Single(d => d.WorkerId == worker).WorkerDocumentId;
             }
-            Assert.Equal("true", await admin.GetStringAsync($"/Document/DeleteExpireDocument?documentId={id}&docType=1"));
+            await admin.GetAsync($"/Document/DeleteExpireDocument?documentId={id}&docType=1");
+            Assert.Contains("EXP general", await admin.GetStringAsync($"/Document/GetExpirationDocumentListbyWorker?workId={work}&workerId={worker}&contractorId=0"));
+            Assert.Equal("true", await (await SiteFactory.Post(admin, "/Document/DeleteExpireDocument", ("documentId", id.ToString()), ("docType", "1"), ("__RequestVerificationToken", await SiteFactory.Token(admin, "/Document/ExpirationDocumentWorke")))).Content.ReadAsStringAsync());
             Assert.DoesNotContain("EXP general", await admin.GetStringAsync($"/Document/GetExpirationDocumentListbyWorker?workId={work}&workerId={worker}&contractorId=0"));
+
+            // A file whose extension holds an apostrophe and names no known type: the row's link still opens it, and each download serves it.
+            await admin.PostAsync("/Document/SaveDocument", Upload("acta.d'obra", ("SubContractorDocumentId", "0"), ("SubContractorId", contractor.ToString()), ("WorkerDocumentId", "0"), ("Exist", "No"), ("WorkerId", worker.ToString()),
+                ("DocumentTypeId", general.ToString()), ("WorkId", work.ToString()), ("Specific", "0"), ("docExpireDate", "01/01/2026")));
+            await admin.PostAsync("/Document/SaveDocument", Upload("acta.d'obra", ("SubContractorDocumentId", "0"), ("SubContractorId", contractor.ToString()), ("WorkerDocumentId", "0"), ("WorkerId", "0"),
+                ("DocumentTypeId", general.ToString()), ("WorkId", work.ToString()), ("Specific", "0"), ("docExpireDate", "01/01/2026")));
+            string onclick = WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(await admin.GetStringAsync($"/Document/GetExpirationDocumentListbyWorker?workId={work}&workerId={worker}&contractorId=0"), "onclick=\"(DownloadDocument[^\"]*)\"").Groups[1].Value);
+            path = System.Text.RegularExpressions.Regex.Unescape(System.Text.RegularExpressions.Regex.Match(onclick, "^DownloadDocument\\('((?:[^'\\\\]|\\\\.)*)'\\)$").Groups[1].Value);
+            Assert.Equal(new byte[] { 37, 80, 68, 70 }, await admin.GetByteArrayAsync("/Document/DownloadDocument?path=" + Uri.EscapeDataString(path)));
+            using (var context = _site.Context())
+            {
+                Assert.Equal(new byte[] { 37, 80, 68, 70 }, await admin.GetByteArrayAsync("/Document/DownloadWorkerDocument?id=" + context.WorkerDocument.Single(d => d.WorkerId == worker && d.active == true).WorkerDocumentId));
+                Assert.Equal(new byte[] { 37, 80, 68, 70 }, await admin.GetByteArrayAsync("/Document/DownloadContractorDocument?subContractorDocId=" + context.SubContractorDocument.Single(d => d.SubContractorId == contractor).SubContractorDocumentId));
+            }
         }
 
         [Fact]

@@ -65,6 +65,12 @@ namespace rPlanControl.Tests
             return await client.PostAsync(url, new FormUrlEncodedContent(values));
         }
 
+        /// <summary>The anti-forgery token that the page renders and its scripts send with each request.</summary>
+        public static async Task<string> Token(HttpClient client, string page)
+        {
+            return System.Text.RegularExpressions.Regex.Match(await client.GetStringAsync(page), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+        }
+
         public async Task<HttpClient> SignIn(string code = "ADMIN", string password = "admin")
         {
             HttpClient client = Browser();

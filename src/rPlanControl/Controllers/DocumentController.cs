@@ -511,7 +511,7 @@ namespace rPlanControl.Controllers
                         }
                     }
                 }
-                return null;
+                return NoContent();
 
 
             }
@@ -592,7 +592,10 @@ namespace rPlanControl.Controllers
                 }
                 else
                 {
-                    return null;
+                    return new FileStreamResult(fileOnDisk, "application/octet-stream")
+                    {
+                        FileDownloadName = fileName
+                    };
                 }
             }
             catch (Exception ex)
@@ -837,7 +840,10 @@ namespace rPlanControl.Controllers
                 }
                 else
                 {
-                    return null;
+                    return new FileStreamResult(fileOnDisk, "application/octet-stream")
+                    {
+                        FileDownloadName = fileName
+                    };
                 }
             }
             catch (Exception ex)
@@ -1208,7 +1214,7 @@ namespace rPlanControl.Controllers
                 }
                 var fileName = Path.GetFileName(path);
                 FileStream fileOnDisk = new FileStream(Filepath, FileMode.Open, FileAccess.Read);
-                string extension = Path.GetExtension(path);
+                string extension = Path.GetExtension(path).ToLowerInvariant();
 
                 if (extension == ".pdf")
                 {
@@ -1253,7 +1259,10 @@ namespace rPlanControl.Controllers
 
                 else
                 {
-                    return null;
+                    return new FileStreamResult(fileOnDisk, "application/octet-stream")
+                    {
+                        FileDownloadName = fileName
+                    };
                 }
             }
             catch (Exception ex)
@@ -1265,6 +1274,8 @@ namespace rPlanControl.Controllers
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public bool DeleteExpireDocument(int documentId, int docType)
         {
             try

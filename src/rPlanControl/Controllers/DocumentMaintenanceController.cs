@@ -144,6 +144,8 @@ namespace rPlanControl.Controllers
                 throw ex;
             }
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public bool DeleteDocumentType(int documentTypeId, int IsToDelete = 1)
         {
             bool result;

@@ -30,6 +30,11 @@ var UIService = {
     }
 };
 
+// Each request of the pages carries the anti-forgery token that the layout renders.
+$(document).ajaxSend(function (e, xhr) {
+    xhr.setRequestHeader('RequestVerificationToken', $('input[name="__RequestVerificationToken"]').val());
+});
+
 // Date-range inputs of the report pages: "dd/mm/yyyy - dd/mm/yyyy".
 $(function () {
     $('.reportrange').daterangepicker({ autoUpdateInput: false, locale: { format: 'DD/MM/YYYY' } })
