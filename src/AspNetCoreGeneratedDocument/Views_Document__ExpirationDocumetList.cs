@@ -97,14 +97,15 @@ using rPlanControl.MultiLanguageResources;
 #line default
 #line hidden
 #nullable disable
-            WriteLiteral("\",\r\n                type: \"warning\",\r\n                showCancelButton: true,\r\n                cancelButtonClass: \'btn-primary waves-effect waves-light\',\r\n                confirmButtonClass: \'btn-default waves-effect waves-light\',\r\n                confirmButtonText: \"");
+            WriteLiteral("\",\r\n                type: \"warning\",\r\n                showCancelButton: true,\r\n                allowEscapeKey: false,\r\n                cancelButtonClass: \'btn-primary waves-effect waves-light\',\r\n                confirmButtonClass: \'btn-default waves-effect waves-light\',\r\n                confirmButtonText: \"");
 #nullable restore
 #line 31 "C:\Users\builduser\source\repos\Lorsatix.Rplan-Control.Backend\rPlanControl.Web\Views\Document\_ExpirationDocumetList.cshtml"
                                // The buttons are crossed. The confirm button shows Resource.no
                                // with btn-default, and the cancel button shows Resource.yes with
                                // btn-primary. The callback therefore deletes when isConfirm is
                                // false and does nothing when it is true. Swapping the labels means
-                               // swapping the branches as well.
+                               // swapping the branches as well. Escape, which presses the cancel
+                               // button, is turned off so that dismissing the dialog deletes nothing.
                                Write(Html.Raw(Resource.no));
 
 #line default
