@@ -29,9 +29,8 @@ internal class Program
         var port = 5000;
         var section = builder.Configuration.GetSection("OtherConfig");
         var key = "Port";
-        var portSection = section.GetValue<int>(key);
-        // GetValue<int> yields 0 when OtherConfig:Port is absent, and that replaces the 5000
-        // above.
+        var portSection = section.GetValue<int>(key, port);
+        // When OtherConfig:Port is absent, GetValue<int> yields the 5000 above.
         port = portSection;
 
         // The relative path resolves against the working directory. A missing file throws here and

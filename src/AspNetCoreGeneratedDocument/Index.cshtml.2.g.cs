@@ -234,7 +234,7 @@ namespace AspNetCoreGeneratedDocument
 #line default
 #line hidden
 #nullable disable
-                WriteLiteral("\",\r\n                                type: \"warning\",\r\n                                showCancelButton: true,\r\n                                confirmButtonClass: \'btn-default waves-effect waves-light\',\r\n                                cancelButtonClass: \'btn-primary waves-effect waves-light\',\r\n                                confirmButtonText: \"");
+                WriteLiteral("\",\r\n                                type: \"warning\",\r\n                                showCancelButton: true,\r\n                                allowEscapeKey: false,\r\n                                confirmButtonClass: \'btn-default waves-effect waves-light\',\r\n                                cancelButtonClass: \'btn-primary waves-effect waves-light\',\r\n                                confirmButtonText: \"");
 #nullable restore
 #line 65 "E:\Public\RplanControl_FiberCD1010EB9596E0E7B4239758B40C2F1177D302F8\rpcweb.bridetia\Views\Usuario\Index.cshtml"
                                               Write(Html.Raw(Resource.cancel));

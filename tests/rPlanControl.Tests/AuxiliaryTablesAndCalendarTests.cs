@@ -56,6 +56,8 @@ namespace rPlanControl.Tests
 
             await SiteFactory.Post(admin, "/TablasAuxiliares/MachineDelete", ("Id", id.ToString()));
             Assert.DoesNotContain("Tower crane", await admin.GetStringAsync("/TablasAuxiliares/MachineList"));
+            // Saving the row that is gone reports the failure.
+            Assert.False((await SiteFactory.Post(admin, "/TablasAuxiliares/MachineEdit", ("MachineId", id.ToString()), ("Alias", "Crane"))).IsSuccessStatusCode);
         }
 
         [Fact]
@@ -74,6 +76,7 @@ namespace rPlanControl.Tests
             Assert.Equal("true", await admin.GetStringAsync("/TablasAuxiliares/CheckCategoryUse?Id=" + id));
             await SiteFactory.Post(admin, "/TablasAuxiliares/CategoryDelete", ("Id", id.ToString()));
             Assert.DoesNotContain("Plumber", await admin.GetStringAsync("/TablasAuxiliares/CategoryList"));
+            Assert.False((await SiteFactory.Post(admin, "/TablasAuxiliares/CategoryEdit", ("CategoryId", id.ToString()), ("Name", "Plumber"))).IsSuccessStatusCode);
         }
 
         [Fact]

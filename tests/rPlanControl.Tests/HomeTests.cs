@@ -64,11 +64,11 @@ namespace rPlanControl.Tests
         public async Task RepeatedFailuresLockTheAccountAndMailTheUnlockLink()
         {
             AddUser("LOCKME", 2);
-            HttpClient client = _site.Browser();
             string html = "";
             for (int i = 0; i < 3; i++)
             {
-                var response = await SiteFactory.Post(client, "/Home/Index", ("UserName", "LOCKME"), ("Password", "wrong"));
+                // Each attempt comes from a new session.
+                var response = await SiteFactory.Post(_site.Browser(), "/Home/Index", ("UserName", "LOCKME"), ("Password", "wrong"));
                 html = await response.Content.ReadAsStringAsync();
             }
             Assert.Contains("Your account has been locked!", html);
@@ -87,6 +87,9 @@ namespace rPlanControl.Tests
         {
             var response = await _site.Browser().GetAsync("/Home/Home");
             Assert.Equal("/", response.Headers.Location.OriginalString);
+            await SiteFactory.Post(_site.Browser(), "/TablasAuxiliares/CategoryEdit", ("CategoryId", "0"), ("Name", "Unsigned"));
+            using var context = _site.Context();
+            Assert.False(context.Category.Any(c => c.Name == "Unsigned"));
         }
 
         [Fact]
@@ -138,6 +141,9 @@ namespace rPlanControl.Tests
         public async Task SetLanguageReturnsToTheCurrentPage()
         {
             HttpClient client = await _site.SignIn();
+            Assert.Equal("/", (await client.GetAsync("/Home/SetLanguage?culture=ca-ES")).Headers.Location.OriginalString);
+            var loginPage = await _site.Browser().GetAsync("/Home/SetLanguage?culture=ca-ES&isIndex=true");
+            Assert.Contains(loginPage.Headers.GetValues("Set-Cookie"), c => c.StartsWith(".AspNetCore.Culture="));
             await client.GetAsync("/Home/Home");
             var response = await client.GetAsync("/Home/SetLanguage?culture=ca-ES");
             Assert.Equal("/Home/Home", response.Headers.Location.OriginalString);

@@ -196,6 +196,10 @@ namespace rPlanControl.Tests
             Assert.Equal(HttpStatusCode.Forbidden, (await client.GetAsync("/Usuario/EditUsuario/1")).StatusCode);
             Assert.Equal(HttpStatusCode.Forbidden, (await SiteFactory.Post(client, "/Usuario/SaveRolePermissions", ("roleid", "4"), ("arr", "103"), ("groupName", "EditRole"))).StatusCode);
             Assert.Equal(HttpStatusCode.Forbidden, (await client.GetAsync("/Usuario/AddEditUserPartial")).StatusCode);
+            int other = AddUser("OTHER", 2);
+            Assert.Equal(HttpStatusCode.Forbidden, (await SiteFactory.Post(client, "/Usuario/SaveUser", ("UserId", other.ToString()), ("Name", "OTHER"), ("Code", "OTHER"), ("Email", "other@localhost"), ("RoleId", "1"), ("AddPass", "1"), ("Password", "taken"))).StatusCode);
+            Assert.Equal(HttpStatusCode.Forbidden, (await client.GetAsync("/Usuario/DeleteUser?Id=" + other)).StatusCode);
+            Assert.Equal(2, Find(other).RoleId);
         }
     }
 }

@@ -334,7 +334,7 @@ namespace BelmeRia.Controllers
             {
                 if (passwordExpired == null)
                 {
-                    if (this.HttpContext.User.Claims != null)
+                    if (this.HttpContext.User.Claims.Any())
                     {
                         return View();
                     }
@@ -384,7 +384,10 @@ namespace BelmeRia.Controllers
 
                     result = _usuarioDAO.UpdatePassword(passwordUpdate);
 
-                    TempData["message"] = "Contraseña actualizada. Ya puedes iniciar sesión";
+                    if (result)
+                    {
+                        TempData["message"] = "Contraseña actualizada. Ya puedes iniciar sesión";
+                    }
                     _session.SetSession("PasswordExpired", null);
 
                 }
@@ -436,7 +439,7 @@ namespace BelmeRia.Controllers
             {
                 string decryptedEmail = Util.Decrypt(id);
                 flag = _usuarioService.UnLockAccount(decryptedEmail);
-                TempData["message"] = "La cuenta está activada. Ya puedes iniciar sesión";
+                TempData["message"] = flag ? "La cuenta está activada. Ya puedes iniciar sesión" : "NO se ha podido activar la cuenta. Vuelve a intentarlo.";
                 return RedirectToAction("Index", "Home");
             }
             catch (Exception e)
@@ -477,6 +480,7 @@ namespace BelmeRia.Controllers
         /// <param name="user"></param>
         /// <param name="AddPass"></param>
         /// <returns></returns>
+        [RoleGroupFilter(GroupName = "User")]
         public ActionResult SaveUser(User user, string AddPass)
         {
             try
@@ -614,6 +618,7 @@ namespace BelmeRia.Controllers
         }
 
 
+        [RoleGroupFilter(GroupName = "User")]
         public bool DeleteUser(int Id)
         {
             try

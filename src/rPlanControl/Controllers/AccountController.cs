@@ -221,6 +221,7 @@ namespace rPlanControl.Controllers
 				_logger.LogInformation(ex.StackTrace);
 
 				ViewBag.Error = ex.InnerException?.ToString() + " " + ex.Message;
+				throw;
 			}
 		}
 
@@ -269,6 +270,7 @@ namespace rPlanControl.Controllers
 				_logger.LogInformation(ex.StackTrace);
 
 				ViewBag.Error = ex.InnerException?.ToString() + " " + ex.Message;
+				throw;
 			}
 		}
 
@@ -284,6 +286,7 @@ namespace rPlanControl.Controllers
 				_logger.LogInformation(ex.StackTrace);
 
 				ViewBag.Error = ex.InnerException?.ToString() + " " + ex.Message;
+				throw;
 			}
 		}
 

@@ -52,6 +52,9 @@ namespace rPlanControl.Controllers
 
         private string FilePath;
 
+        // Failed logins per account, kept on the server so that a new session does not restart them.
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, int> UnsuccessfullyAttemptCount = new System.Collections.Concurrent.ConcurrentDictionary<string, int>();
+
         public HomeController(IConfiguration configuration,
                             IStringLocalizer<HomeController> localizer,
                             ILogger<HomeController> logger,
@@ -92,7 +95,7 @@ namespace rPlanControl.Controllers
                 );
 
                 HttpContext.Session.SetString("currentculture", culture);
-                return LocalRedirect(HttpContext.Session.GetString("CurrentPage"));
+                return LocalRedirect(HttpContext.Session.GetString("CurrentPage") ?? Url.Action("Index", "Home"));
             }
             catch (Exception ex)
             {
@@ -214,7 +217,7 @@ namespace rPlanControl.Controllers
                             {
                                 SessionExtension.SetSession(HttpContext.Session, "PasswordExpired", null);
                             }
-                            _session.SetInt32("UnsuccessfullyAttemptCount", 0);
+                            UnsuccessfullyAttemptCount.TryRemove(usuario.Code, out _);
 
                             List<Claim> userClaims = new List<Claim> { new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/name", model.UserName) };
                             var claimsPrincipal = new ClaimsPrincipal(new ClaimsIdentity(userClaims, "local"));
@@ -309,19 +312,12 @@ namespace rPlanControl.Controllers
 
                 if (usuario != null)
                 {
-                    int unsuccesfullyAttempts = 0;
-
-                    if (HttpContext.Session.Get("UnsuccessfullyAttemptCount") != null)
-                    {
-                        unsuccesfullyAttempts = int.Parse(HttpContext.Session.GetInt32("UnsuccessfullyAttemptCount").ToString());
-                    }
-
-                    unsuccesfullyAttempts += 1;
-                    HttpContext.Session.SetInt32("UnsuccessfullyAttemptCount", unsuccesfullyAttempts);
+                    int unsuccesfullyAttempts = UnsuccessfullyAttemptCount.AddOrUpdate(usuario.Code, 1, (code, attempts) => attempts + 1);
                     int maxUnsuccessfullyAttempts = int.Parse(ConfigSettings.UnsuccessfullyAttempts.ToString());
 
                     if (unsuccesfullyAttempts >= maxUnsuccessfullyAttempts)
                     {
+                        UnsuccessfullyAttemptCount.TryRemove(usuario.Code, out _);
                         _usuarioService.LockedAccount(usuario.Code);
                         string subject = "Tu cuenta ha sido bloqueada.";
                         string code = Util.Encrypt(usuario.Code);
@@ -405,10 +401,10 @@ namespace rPlanControl.Controllers
                 {
                     return RedirectToAction("FileNotFound", "Home");
                 }
-                string InputFile = System.IO.Path.Combine(_env.ContentRootPath, "ErrorCopy.txt");
+                string InputFile = System.IO.Path.Combine(_env.ContentRootPath, "ErrorCopy" + Guid.NewGuid().ToString("N") + ".txt");
                 System.IO.File.Copy(errorLogPath, InputFile, true);
 
-                FileStream fileStream = new FileStream(InputFile, FileMode.Open, FileAccess.Read);
+                FileStream fileStream = new FileStream(InputFile, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, FileOptions.DeleteOnClose);
                 return File(fileStream, "text/plain", "Errors.txt");
             }
             catch (FileNotFoundException)
@@ -429,10 +425,10 @@ namespace rPlanControl.Controllers
             try
             {
                 string errorLogPath = System.IO.Path.Combine(_env.ContentRootPath, "Logs", "WriteLines.txt");
-                string InputFile = System.IO.Path.Combine(_env.ContentRootPath, "ErrorCopy2.txt");
+                string InputFile = System.IO.Path.Combine(_env.ContentRootPath, "ErrorCopy2" + Guid.NewGuid().ToString("N") + ".txt");
                 System.IO.File.Copy(errorLogPath, InputFile, true);
 
-                FileStream fileStream = new FileStream(InputFile, FileMode.Open, FileAccess.Read);
+                FileStream fileStream = new FileStream(InputFile, FileMode.Open, FileAccess.Read, FileShare.Read, 4096, FileOptions.DeleteOnClose);
                 return File(fileStream, "text/plain", "WriteLines2.txt");
             }
             catch (FileNotFoundException)

@@ -8,18 +8,16 @@ namespace rPlanControl.Filter
     {
         public void OnActionExecuting(ActionExecutingContext context)
         {
-        }
-
-        public void OnActionExecuted(ActionExecutedContext context)
-        {
             if (!((context.ActionDescriptor.RouteValues["controller"] == "Home" && context.ActionDescriptor.RouteValues["action"] == "Index")
                 || (context.ActionDescriptor.RouteValues["controller"] == "Home" && context.ActionDescriptor.RouteValues["action"] == "SessionChecker")
                 || (context.ActionDescriptor.RouteValues["controller"] == "Home" && context.ActionDescriptor.RouteValues["action"] == "Error")
+                || (context.ActionDescriptor.RouteValues["controller"] == "Home" && context.ActionDescriptor.RouteValues["action"] == "SetLanguage")
                 || (context.ActionDescriptor.RouteValues["controller"] == "Usuario" && context.ActionDescriptor.RouteValues["action"] == "ForgotPassword")
                 || (context.ActionDescriptor.RouteValues["controller"] == "Usuario" && context.ActionDescriptor.RouteValues["action"] == "SendEmail")
                 || (context.ActionDescriptor.RouteValues["controller"] == "Usuario" && context.ActionDescriptor.RouteValues["action"] == "ConfirmEmail")
                 || (context.ActionDescriptor.RouteValues["controller"] == "Usuario" && context.ActionDescriptor.RouteValues["action"] == "ResetPassword")
-                || (context.ActionDescriptor.RouteValues["controller"] == "Usuario" && context.ActionDescriptor.RouteValues["action"] == "CreatePassword")))
+                || (context.ActionDescriptor.RouteValues["controller"] == "Usuario" && context.ActionDescriptor.RouteValues["action"] == "CreatePassword")
+                || (context.ActionDescriptor.RouteValues["controller"] == "Usuario" && context.ActionDescriptor.RouteValues["action"] == "ActiveAccount")))
             {
                 if (context.HttpContext.User.Claims.FirstOrDefault(item => item.Type == rPlanControl.Common.Enum.ClaimProperty.UserId.ToString()) == null)
                 {
@@ -30,6 +28,10 @@ namespace rPlanControl.Filter
                     });
                 }
             }
+        }
+
+        public void OnActionExecuted(ActionExecutedContext context)
+        {
         }
     }
 }
