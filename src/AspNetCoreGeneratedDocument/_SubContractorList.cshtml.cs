@@ -87,16 +87,16 @@ using rPlanControl.dal.Entities;
 
                 UIService.showMask();
                 var id = $(this).data(""id"");
-                var Name = $(this).find(""td.Name"").html();
-                var CommercialName = $(this).find(""td.CommercialName"").html();
-                var Abbreviation = $(this).find(""td.Abbreviation"").html();
-                var Cif = $(this).find(""td.Cif"").html();
-                var ContactPerson = $(this).find(""td.ContactPerson"").html()");
-            // Text cells are read with .html(), so edited content arrives as the cell's markup.
+                var Name = $(this).find(""td.Name"").text();
+                var CommercialName = $(this).find(""td.CommercialName"").text();
+                var Abbreviation = $(this).find(""td.Abbreviation"").text();
+                var Cif = $(this).find(""td.Cif"").text();
+                var ContactPerson = $(this).find(""td.ContactPerson"").text()");
+            // Text cells are read with .text(), so edited content arrives as the text shown.
             // The phone comes from its input and the type from its select.
             WriteLiteral(@";
                 var ContactPhone = $(this).find(""input.ContactPhone"").val();
-                var Email = $(this).find(""td.Email"").html();
+                var Email = $(this).find(""td.Email"").text();
                 var subCon = $(this).find(""select.SubContractor"").val();
                 var subConType = $(this).find(""select.SubContractorType"").val();
 
@@ -117,7 +117,7 @@ using rPlanControl.dal.Entities;
             // is absent, .val() gives undefined, subContId stays null and the query string becomes
             // s=null.
             WriteLiteral("\");\r\n                        $(\'#divContractistes\').load(\'/Contractistes/SubContractorList\');\r\n                        UIService.hideMask();\r\n                    }\r\n                    else {\r\n                        $.post(\"/Contractistes/SubContractorEdit/\", {\r\n                            \"SubContractorId\": id, \"Name\": Name, \"CommercialName\": CommercialName, \"Abbreviation\": Abbreviation, \"Cif\": Cif, \"ContactPerson\": ContactPerson, \"ContactPhone\": ContactPhone, \"Email\": Email, \"ParentId\": subCon, \"SubContractorType\": subConType\r\n                        }, function (result) {\r\n                            var subContId = null;\r\n                            if ($(\"#Subcontrd\").val() != null) {\r\n                                subContId = $(\"#Subcontrd\").val();\r\n                            }\r\n\r\n                            $.ajax({\r\n                                url: \'/Contractistes/SubContractorList?s=\' + ");
-            // The mask is hidden only once the reloaded list arrives.
+            // The mask is hidden once the reloaded list arrives, or when the save or the reload fails.
             WriteLiteral(@"subContId,
                                 data: ({}),
                                 dataType: ""html"",
@@ -125,9 +125,16 @@ using rPlanControl.dal.Entities;
                                     $(""#divContractistes"").html(data);
                                     $(""#divContractistes"").show();
                                     UIService.hideMask();
+                                },
+                                error: function () {
+                                    UIService.hideMask();
+                                    UIService.ErrorToast();
                                 }
                             });
                             
+                        }).fail(function () {
+                            UIService.hideMask();
+                            UIService.ErrorToast();
                         });
                     }
                 }
@@ -161,10 +168,11 @@ using rPlanControl.dal.Entities;
             // The dialog's buttons carry swapped texts: the confirm button is labelled 'Cancel·la'
             // and the cancel button 'Confirma'. Deletion therefore runs on the branch where
             // isConfirm is false. Changing only the texts, or only the branch, would delete on the
-            // wrong button.
+            // wrong button. Escape, which presses the cancel button, is turned off.
             WriteLiteral(@""",
                                     type: ""warning"",
                                     showCancelButton: true,
+                                    allowEscapeKey: false,
                                     confirmButtonClass: 'btn-default waves-effect waves-light',
                                     cancelButtonClass: 'btn-primary waves-effect waves-light',
                                     confirmButtonText: 'Cancel·la',
@@ -211,7 +219,7 @@ using rPlanControl.dal.Entities;
                 $('#app_mask').fadeIn();
 
                 var contId = $(this).data('id');
-                var freelancer = $(this).parent().siblings("".subCont"").find("":selected"").val()
+                var freelancer = $(this).closest(""tr"").find("".subCont"").find("":selected"").val()
                 var encryptedId;
                 $.post(""/Common/EncryptId"", { ""id"": contId }, function (result) {
        ");

@@ -88,6 +88,10 @@ namespace rPlanControl.Tests
             string forced = await subUser.GetStringAsync("/Worker/GetAllWorkers?Id=" + other);
             Assert.Contains("no podeu accedir", forced);
             Assert.Contains("value=\"Listed\"", forced);
+            int outsider = AddWorker(other, "Outsider", "O1");
+            string link = await subUser.GetStringAsync($"/Worker/GetAllWorkers?workerS={Util.Encrypt(outsider.ToString())}&subContrS={Util.Encrypt(other.ToString())}");
+            Assert.Contains(": Listing</h3>", link);
+            Assert.DoesNotContain("Outsider", link);
         }
 
         [Fact]
@@ -247,6 +251,8 @@ namespace rPlanControl.Tests
             Assert.Contains("id=\"btnSaveWorkerNote\"", await admin.GetStringAsync("/Worker/NotePopUp?Id=" + worker));
             await SiteFactory.Post(admin, "/Worker/EditNote", ("NoteId", "0"), ("KeyId", worker.ToString()), ("TypeId", "3"), ("Notes", "First aid"));
             Assert.Contains("First aid</textarea>", await admin.GetStringAsync("/Worker/NotePopUp?Id=" + worker));
+            // A note whose row is gone is not reported as saved.
+            Assert.False((await SiteFactory.Post(admin, "/Worker/EditNote", ("NoteId", "999999"), ("KeyId", worker.ToString()), ("TypeId", "3"), ("Notes", "Lost"))).IsSuccessStatusCode);
         }
     }
 }

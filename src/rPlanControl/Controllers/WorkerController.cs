@@ -155,6 +155,7 @@ namespace rPlanControl.Controllers
 				_logger.LogInformation(ex.Message);
 				_logger.LogInformation(ex.StackTrace);
 				ViewBag.Error = ex.InnerException + " " + ex.Message;
+				throw;
 			}
 		}
 
@@ -227,6 +228,7 @@ namespace rPlanControl.Controllers
 				_logger.LogInformation(ex.Message);
 				_logger.LogInformation(ex.StackTrace);
 				ViewBag.Error = ex.InnerException + " " + ex.Message;
+				throw;
 			}
 		}
 
@@ -294,6 +296,10 @@ namespace rPlanControl.Controllers
 				{
 					int WId = Convert.ToInt32(Common.Util.Decrypt(workerS));
 					int SId = Convert.ToInt32(Common.Util.Decrypt(subContrS));
+					if (currentUser != null && currentUser.RoleId == 4)
+					{
+						SId = Id;
+					}
 
 					var cntr = contractistesService.GetSubContractorById(SId);
 					ViewBag.Id = SId;
@@ -632,6 +638,7 @@ namespace rPlanControl.Controllers
 				_logger.LogInformation(ex.Message);
 				_logger.LogInformation(ex.StackTrace);
 				ViewBag.Error = ex.InnerException + " " + ex.Message;
+				throw;
 			}
 		}
 
@@ -705,7 +712,7 @@ namespace rPlanControl.Controllers
 			try
 			{
 				var files = Request.Form.Files;
-				string[] filename = new string[1];
+				string[] filename = new string[files.Count];
 				int i = 0;
 
 				foreach (var file in files)
@@ -886,7 +893,7 @@ namespace rPlanControl.Controllers
 				myEncoderParameters.Param[0] = myEncoderParameter;
 				pic.Save(@"c:\TestPhotoQualityFifty.jpg", myImageCodecInfo, myEncoderParameters);
 
-				myEncoderParameter = new EncoderParameter(myEncoder, (byte)70);
+				myEncoderParameter = new EncoderParameter(myEncoder, 70L);
 				myEncoderParameters.Param[0] = myEncoderParameter;
 				pic.Save(@"C:\TestPhotoQualitySeventy.jpg", myImageCodecInfo, myEncoderParameters);
 
@@ -1059,7 +1066,7 @@ namespace rPlanControl.Controllers
 				}
 				else
 				{
-					return null;
+					return new FileStreamResult(fileStream, "application/octet-stream");
 				}
 			}
 			catch (Exception ex)
