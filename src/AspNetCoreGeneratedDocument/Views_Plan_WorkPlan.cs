@@ -412,6 +412,9 @@ using Microsoft.AspNetCore.Authentication;
 #nullable disable
             WriteLiteral(@"';
                                 }
+                            }).fail(function () {
+                                $('#app_mask').fadeOut();
+                                UIService.ErrorToast();
                             });
 
                         } else {

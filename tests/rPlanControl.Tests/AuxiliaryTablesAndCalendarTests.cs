@@ -1,4 +1,5 @@
 using System.Linq;
+using Microsoft.EntityFrameworkCore;
 using System.Net.Http;
 using System.Text.Json;
 using System.Threading.Tasks;
@@ -85,6 +86,23 @@ namespace rPlanControl.Tests
             HttpClient admin = await _site.SignIn();
             Assert.Contains("var selectedCalendarId = 1;", await admin.GetStringAsync("/Calendar/Index"));
             Assert.Contains("id=\"calendarName\"", await admin.GetStringAsync("/Calendar/AddCalendarPopup"));
+
+            // With no calendar at all the page still opens.
+            using var context = _site.Context();
+            var calendars = context.Calendar.AsNoTracking().ToList();
+            var holidays = context.CalendarHoliday.AsNoTracking().ToList();
+            context.CalendarHoliday.ExecuteDelete();
+            context.Calendar.ExecuteDelete();
+            try
+            {
+                Assert.Contains("var selectedCalendarId = 0;", await admin.GetStringAsync("/Calendar/Index"));
+            }
+            finally
+            {
+                context.Calendar.AddRange(calendars);
+                context.CalendarHoliday.AddRange(holidays);
+                context.SaveChanges();
+            }
         }
 
         [Fact]

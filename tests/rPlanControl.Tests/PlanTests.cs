@@ -103,6 +103,7 @@ namespace rPlanControl.Tests
             await SiteFactory.Post(admin, "/Plan/SaveDayWork", ("Workers[0].WorkId", work.ToString()), ("Workers[0].WorkWorkerId", workWorker.ToString()), ("Workers[0].PlanDate", "2027-02-01"), ("Workers[0].Planned", "false"));
             using var check = _site.Context();
             Assert.False(check.DayWorkWorker.Single(d => d.WorkWorkerId == workWorker && d.PlanDate == new DateTime(2027, 2, 1)).Planned);
+            Assert.False((await SiteFactory.Post(admin, "/Plan/SaveWorkPlan", ("plan[workId]", work.ToString()), ("notes", "No dates"))).IsSuccessStatusCode);
         }
     }
 }

@@ -63,6 +63,9 @@ namespace rPlanControl.Tests
             string details = await admin.GetStringAsync($"/Work/DayWorkDetails?workId={work}&date=2026-06-01");
             Assert.Contains("Crane at 8", details);
             Assert.Contains($"\"id\":\"{contractor}\"", await admin.GetStringAsync($"/Work/DayWorksContractorsFilter?dateStr=2026-06-01&workId={work}&assigned=true"));
+            // Saves that fail are reported, not answered as done.
+            Assert.False((await SiteFactory.Post(admin, "/Work/SaveDayWork", ("workId", work.ToString()), ("dateStr", "nope"))).IsSuccessStatusCode);
+            Assert.False((await SiteFactory.Post(admin, "/Work/SaveWorkPlan", ("PlanId", "999999"), ("WorkId", work.ToString()))).IsSuccessStatusCode);
         }
 
         [Fact]

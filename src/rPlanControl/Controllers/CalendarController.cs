@@ -48,7 +48,7 @@ namespace rPlanControl.Controllers
         public IActionResult Index()
         {
             var list = _calendarService.GetAllCalendars();
-            ViewBag.Calendar = list.First().CalendarId;
+            ViewBag.Calendar = list.FirstOrDefault()?.CalendarId ?? 0;
             return View();
         }
         public ActionResult GetCalendarHolidays(int calendarId)
@@ -135,8 +135,10 @@ namespace rPlanControl.Controllers
                 _calendarService.SaveCalendar(Calendar);
                 return Json(1);
             }
-            catch
+            catch (Exception err)
             {
+                _logger.LogInformation(err.Message);
+                _logger.LogInformation(err.StackTrace);
                 return Json(0);
             }
         }
@@ -148,8 +150,10 @@ namespace rPlanControl.Controllers
                 _calendarService.SaveHoliday(holiday);
                 return Json(1);
             }
-            catch
+            catch (Exception err)
             {
+                _logger.LogInformation(err.Message);
+                _logger.LogInformation(err.StackTrace);
                 var list = _calendarService.GetAllCalendars();
 
                 return Json(0);
@@ -165,8 +169,10 @@ namespace rPlanControl.Controllers
                 _calendarService.DeleteCalendar(calendar);
                 return Json(1);
             }
-            catch
+            catch (Exception err)
             {
+                _logger.LogInformation(err.Message);
+                _logger.LogInformation(err.StackTrace);
                 return Json(0);
             }
         }

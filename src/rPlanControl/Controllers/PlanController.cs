@@ -113,6 +113,7 @@ namespace rPlanControl.Controllers
                 _logger.LogError(exception.Message);
                 _logger.LogInformation(exception.StackTrace);
                 ViewBag.Error = exception.InnerException?.ToString() + " " + exception.Message;
+                throw;
             }
         }
 
@@ -198,6 +199,7 @@ namespace rPlanControl.Controllers
                     catch (Exception ex)
                     {
                         var error = ex.Message;
+                        _logger.LogError(error);
                     }
                 }
             }
@@ -207,6 +209,7 @@ namespace rPlanControl.Controllers
                 _logger.LogError(exception.Message);
                 _logger.LogInformation(exception.StackTrace);
                 ViewBag.Error = exception.InnerException?.ToString() + " " + exception.Message;
+                throw;
             }
         }
 

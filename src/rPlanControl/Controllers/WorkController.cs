@@ -214,6 +214,7 @@ namespace rPlanControl.Controllers
                 _logger.LogError(ex.Message);
                 _logger.LogInformation(ex.StackTrace);
                 ViewBag.Error = ex.InnerException?.ToString() + " " + ex.Message;
+                throw;
             }
         }
 
@@ -536,6 +537,7 @@ namespace rPlanControl.Controllers
                 _logger.LogError(ex.Message);
                 _logger.LogInformation(ex.StackTrace);
                 ViewBag.Error = ex.InnerException?.ToString() + " " + ex.Message;
+                throw;
             }
         }
 
