@@ -44,9 +44,9 @@ namespace rPlanControl.Controllers
         {
             try
             {
-                var _smtpDetails = new SmtpDetails { Server = _smtp.Server, Port = _smtp.Port, User = _smtp.User, Pass = _smtp.Pass };
-                var _emailDetails = new EmailDetails { Email = emailinfo, Smtp = _smtpDetails };
-                bool sentOk = Util.SendEmail(_emailDetails, null, false);
+                var smtpDetails = new SmtpDetails { Server = _smtp.Server, Port = _smtp.Port, User = _smtp.User, Pass = _smtp.Pass };
+                var emailDetails = new EmailDetails { Email = emailinfo, Smtp = smtpDetails };
+                bool sentOk = Util.SendEmail(emailDetails, null, false);
                 if (sentOk)
                 {
                     _commonService.SetEmailSent(emailinfo.WorkId ?? 0);
@@ -62,8 +62,7 @@ namespace rPlanControl.Controllers
         [HttpPost]
         public string EncryptId(int id)
         {
-            string encryptId = Util.Encrypt(id.ToString());
-            return encryptId;
+            return Util.Encrypt(id.ToString());
         }
 
         public string GetNoteByKeyId(int keyid, int typeid)
@@ -125,7 +124,7 @@ namespace rPlanControl.Controllers
                 var work = workService.GetWorkById(workId);
                 var contractors = workService.GetContractorsForWork(workId);
                 var assignedEmails = _commonService.GetAllEmails().Where(m => m.Assigned.GetValueOrDefault()).ToList();
-                var emailaddesses = assignedEmails.Select(m => m.Email).ToList();
+                var emailAddresses = assignedEmails.Select(m => m.Email).ToList();
 
                 ViewBag.HtmlBody = "Srs. Departament de Seguretat:\r\n " +
                     $"S'ha creat una nova obra i està pendent de la seva aprovació. Els detalls són: Nom de l'obra: {work.Alias}, " +
@@ -133,7 +132,7 @@ namespace rPlanControl.Controllers
 
                 ViewBag.Subject = "Nova obra creada - " + work.Alias;
                 ViewBag.WorkId = work.WorkId;
-                ViewBag.AssignedEmails = string.Join(", ", emailaddesses);
+                ViewBag.AssignedEmails = string.Join(", ", emailAddresses);
                 return PartialView("_SendEmail");
             }
             catch (System.Exception ex)

@@ -199,8 +199,7 @@ namespace rPlanControl.Controllers
         {
             try
             {
-                List<ContracatorDocumentModel> docTypeList = new List<ContracatorDocumentModel>();
-                docTypeList = documentService.GetContractorWorkerDocumentTypeList(workId);
+                List<ContracatorDocumentModel> docTypeList = documentService.GetContractorWorkerDocumentTypeList(workId);
                 ViewBag.workId = workId;
                 return PartialView("_DocumentTypeConfigurationPartial", docTypeList);
             }
@@ -241,7 +240,7 @@ namespace rPlanControl.Controllers
                 else
                 {
                     List<rPlanControl.dal.Entities.WorkContractor> models = documentService.WorkContractorList(workId);
-                    int res = documentService.SaveContractorDocumentConfig(doc, models, cdocumentList);
+                    documentService.SaveContractorDocumentConfig(doc, models, cdocumentList);
                 }
                 List<rPlanControl.dal.Entities.Worker> workerList = documentService.GetWorkersBySubContractorId(subContractorId);
                 ViewBag.WorkerList = workerList;
@@ -284,7 +283,7 @@ namespace rPlanControl.Controllers
             {
                 var currentUser = _session.GetSession<rPlanControl.bll.Authorization.CurrentUserContext>("CurrentUser");
                 var actionsLog = new rPlanControl.dal.Entities.ActionsLog();
-                actionsLog.Url = (string)this.Request.Path;
+                actionsLog.Url = Request.Path;
                 actionsLog.Actions = $"MarkUnmarkSubContractorDocument [ID={subContractorDocumentId.ToString()}]";
                 actionsLog.Date = DateTime.Now;
                 actionsLog.User = currentUser.UserId;
@@ -366,7 +365,7 @@ namespace rPlanControl.Controllers
             {
                 var currentUser = _session.GetSession<rPlanControl.bll.Authorization.CurrentUserContext>("CurrentUser");
                 var actionsLog = new rPlanControl.dal.Entities.ActionsLog();
-                actionsLog.Url = (string)this.Request.Path;
+                actionsLog.Url = Request.Path;
                 actionsLog.Actions = $"SaveDocument";
                 actionsLog.Date = DateTime.Now;
                 actionsLog.User = currentUser.UserId;
@@ -444,19 +443,19 @@ namespace rPlanControl.Controllers
                             oneFile.CopyTo(fs);
                             fs.Flush();
                         }
-                        var fileName1 = "";
+                        var documentPath = "";
                         if (Specific == 1)
                         {
-                            fileName1 = uploaded + "/" + id + "/" + WorkId.ToString() + "/" + uuid + ext;
+                            documentPath = uploaded + "/" + id + "/" + WorkId.ToString() + "/" + uuid + ext;
                         }
                         else
                         {
-                            fileName1 = uploaded + "/" + id + "/" + uuid + ext;
+                            documentPath = uploaded + "/" + id + "/" + uuid + ext;
                         }
 
                         if (WorkerDocumentId == 0 && Exist == null)
                         {
-                            cd.Document = fileName1;
+                            cd.Document = documentPath;
                             cd.State = 2;
                             cd.RoleId = currentUser.RoleId;
                             cd.Note = Note;
@@ -477,7 +476,7 @@ namespace rPlanControl.Controllers
                             if (Exist == "No")
                             {
 
-                                wd.Document = fileName1;
+                                wd.Document = documentPath;
                                 wd.State = 2;
                                 wd.RoleId = currentUser.RoleId;
                                 wd.Note = Note;
@@ -497,7 +496,7 @@ namespace rPlanControl.Controllers
                         }
                         if (WorkerDocumentId > 0 && Exist == "Yes")
                         {
-                            wd.Document = fileName1;
+                            wd.Document = documentPath;
                             wd.State = 2;
                             wd.Note = Note;
                             wd.WorkId = WorkId;
@@ -536,7 +535,7 @@ namespace rPlanControl.Controllers
 
                 var currentUser = _session.GetSession<rPlanControl.bll.Authorization.CurrentUserContext>("CurrentUser");
                 var actionsLog = new rPlanControl.dal.Entities.ActionsLog();
-                actionsLog.Url = (string)this.Request.Path;
+                actionsLog.Url = Request.Path;
                 actionsLog.Actions = $"DownloadContractorDocument [ID={subContractorDocId.ToString()}]";
                 actionsLog.Date = DateTime.Now;
                 actionsLog.User = currentUser.UserId;
@@ -615,7 +614,7 @@ namespace rPlanControl.Controllers
             {
                 var currentUser = _session.GetSession<rPlanControl.bll.Authorization.CurrentUserContext>("CurrentUser");
                 var actionsLog = new rPlanControl.dal.Entities.ActionsLog();
-                actionsLog.Url = (string)this.Request.Path;
+                actionsLog.Url = Request.Path;
                 actionsLog.Actions = $"EditWorkerDocument [ID={workerDocumentId.ToString()}]";
                 actionsLog.Date = DateTime.Now;
                 actionsLog.User = currentUser.UserId;
@@ -642,7 +641,7 @@ namespace rPlanControl.Controllers
             {
                 var currentUser = _session.GetSession<rPlanControl.bll.Authorization.CurrentUserContext>("CurrentUser");
                 var actionsLog = new rPlanControl.dal.Entities.ActionsLog();
-                actionsLog.Url = (string)this.Request.Path;
+                actionsLog.Url = Request.Path;
                 actionsLog.Date = DateTime.Now;
                 actionsLog.User = currentUser.UserId;
                 actionsLog.UserName = currentUser.UserName;
@@ -663,7 +662,6 @@ namespace rPlanControl.Controllers
                     actionsLog.Actions = $"RemoveDocument [ID={workerDocumentId.ToString()}]";
                     actionsLog.Category = "WorkerDocument";
                 }
-                string path1 = _hostingEnv.WebRootPath + "\\" + path;
                 actionsLog.Status = flag;
                 actionsLog.Type = (int)Enums.TypeActionsLog.Deleted;
                 _actionsLogService.SaveActionsLog(actionsLog);
@@ -684,8 +682,7 @@ namespace rPlanControl.Controllers
         {
             try
             {
-                var documentList = new List<ContracatorDocumentModel>();
-                documentList = documentService.GetInWorkerDocumentList(workId, workerId, subContractorId);
+                var documentList = documentService.GetInWorkerDocumentList(workId, workerId, subContractorId);
                 ViewBag.subContractorDocumentId = subContractorDocumentId;
                 ViewBag.subContractorId = subContractorId;
                 ViewBag.workerId = workerId;
@@ -725,7 +722,7 @@ namespace rPlanControl.Controllers
             {
                 var currentUser = _session.GetSession<rPlanControl.bll.Authorization.CurrentUserContext>("CurrentUser");
                 var actionsLog = new rPlanControl.dal.Entities.ActionsLog();
-                actionsLog.Url = (string)this.Request.Path;
+                actionsLog.Url = Request.Path;
                 actionsLog.Actions = $"MarkWorkerDocument [WORKERID={workerId.ToString()}] [WORKID={workId.ToString()}] [DOCTYPEID={documentTypeId.ToString()}]";
                 actionsLog.Date = DateTime.Now;
                 actionsLog.User = currentUser.UserId;
@@ -752,7 +749,7 @@ namespace rPlanControl.Controllers
             {
                 var currentUser = _session.GetSession<rPlanControl.bll.Authorization.CurrentUserContext>("CurrentUser");
                 var actionsLog = new rPlanControl.dal.Entities.ActionsLog();
-                actionsLog.Url = (string)this.Request.Path;
+                actionsLog.Url = Request.Path;
                 actionsLog.Actions = $"UnmarkWorkerDocument [ID={workerDocumentId.ToString()}]";
                 actionsLog.Date = DateTime.Now;
                 actionsLog.User = currentUser.UserId;
@@ -786,7 +783,7 @@ namespace rPlanControl.Controllers
 
                 var currentUser = _session.GetSession<rPlanControl.bll.Authorization.CurrentUserContext>("CurrentUser");
                 var actionsLog = new rPlanControl.dal.Entities.ActionsLog();
-                actionsLog.Url = (string)this.Request.Path;
+                actionsLog.Url = Request.Path;
                 actionsLog.Actions = $"DownloadWorkerDocument [ID={doc.WorkerDocumentId.ToString()}]";
                 actionsLog.Date = DateTime.Now;
                 actionsLog.User = currentUser.UserId;
@@ -1281,10 +1278,7 @@ namespace rPlanControl.Controllers
             try
             {
 
-                bool flag = false;
-                flag = documentService.ExpireDocumentDelete(documentId, docType);
-
-                return flag;
+                return documentService.ExpireDocumentDelete(documentId, docType);
             }
             catch (Exception ex)
             {
@@ -1510,7 +1504,7 @@ namespace rPlanControl.Controllers
                 _logger.LogInformation(">>> Actualizando documento [CONTRATISTA {IsContractor}] [ID {DocumentId}] [EXPIRA {ExpirationDate}]", documentMoreInfo.IsContractor, documentMoreInfo.DocumentId, documentMoreInfo.ExpirationDate);
 
                 var actionsLog = new rPlanControl.dal.Entities.ActionsLog();
-                actionsLog.Url = (string)this.Request.Path;
+                actionsLog.Url = Request.Path;
                 actionsLog.Actions = $"UpdateDocumentDetails [ID={documentMoreInfo.DocumentId.ToString()}]";
                 actionsLog.Date = DateTime.Now;
                 actionsLog.User = currentUser.UserId;

@@ -51,8 +51,8 @@ namespace rPlanControl.Controllers
         {
             try
             {
-                List<rPlanControl.dal.Entities.DocumentType> _documentTypes = documentService.GetAllDocType(1);
-                return PartialView("_DocumentTypeList", _documentTypes);
+                List<rPlanControl.dal.Entities.DocumentType> documentTypes = documentService.GetAllDocType(1);
+                return PartialView("_DocumentTypeList", documentTypes);
             }
             catch (Exception ex)
             {
@@ -114,23 +114,23 @@ namespace rPlanControl.Controllers
             try
             {
                 int result = 0;
-                List<SubContractorDocument> _contactorDocuments = documentService.CheckContractorDocument(documentTypeId);
-                int _worker = documentService.CheckWorkerDocument(documentTypeId);
+                List<SubContractorDocument> contractorDocuments = documentService.CheckContractorDocument(documentTypeId);
+                int workerDocumentCount = documentService.CheckWorkerDocument(documentTypeId);
 
-                if (_contactorDocuments.Count() == 0 && _worker == 0)
+                if (contractorDocuments.Count() == 0 && workerDocumentCount == 0)
                 {
                     result = 0;
                     return result;
                 }
-                else if (_contactorDocuments.Count() > 0 && _worker > 0)
+                else if (contractorDocuments.Count() > 0 && workerDocumentCount > 0)
                 {
                     result = 1;
                 }
-                else if (_contactorDocuments.Count() > 0)
+                else if (contractorDocuments.Count() > 0)
                 {
                     result = 2;
                 }
-                else if (_worker > 0)
+                else if (workerDocumentCount > 0)
                 {
                     result = 3;
                 }
@@ -157,8 +157,7 @@ namespace rPlanControl.Controllers
                 }
                 else
                 {
-                    int _unsubscribe = documentService.UnsubcribeContractorDocument(documentTypeId);
-                    result = _unsubscribe > 0;
+                    result = documentService.UnsubcribeContractorDocument(documentTypeId) > 0;
 
                 }
 

@@ -66,7 +66,7 @@ namespace rPlanControl.Controllers
             {
                 List = _emailService.GetAllEmailTemplate()
             };
-            return this.View(commonModel);
+            return View(commonModel);
         }
 
         public IActionResult Template(int id)
@@ -126,15 +126,13 @@ namespace rPlanControl.Controllers
         [HttpPost]
         public bool UpdateTemplate(EmailTemplate item)
         {
-            var isSaved = _emailService.UpdateEmailTemplate(item);
-            return isSaved;
+            return _emailService.UpdateEmailTemplate(item);
         }
 
         [HttpPost]
         public bool ChangeTemplateStatus(int id, bool status)
         {
-            bool changed = _emailService.ChangeTemplateStatus(id, status);
-            return changed;
+            return _emailService.ChangeTemplateStatus(id, status);
         }
 
         public async Task<List<string>> ComposeEmail(int id = 0, string emailType = "General")
@@ -374,8 +372,7 @@ namespace rPlanControl.Controllers
         {
             try
             {
-                bool isSaved = _emailService.UpdateEmailInfo(emailInfo);
-                return isSaved;
+                return _emailService.UpdateEmailInfo(emailInfo);
             }
             catch (Exception ex)
             {
@@ -472,9 +469,9 @@ namespace rPlanControl.Controllers
                         Description = emailInfo.Subject,
                         EmailId = emailInfo.EmailId,
                         UserId = currentUser.UserId,
-                        Seen = (byte)(false ? 1 : 0),
+                        Seen = 0,
                         RescheduledDate = emailInfo.RescheduleDate,
-                        IsDeleted = (byte)(false ? 1 : 0),
+                        IsDeleted = 0,
                     };
                     isSaved = _emailService.SaveNotification(notification);
                 }
@@ -508,7 +505,7 @@ namespace rPlanControl.Controllers
                 Email = email,
                 Smtp = smtpDetails
             };
-            bool isSent = Util.SendEmail(model, _hostingEnv, true);
+            Util.SendEmail(model, _hostingEnv, true);
         }
         public IActionResult GenerateWorkEmail(int id)
         {
@@ -619,10 +616,10 @@ namespace rPlanControl.Controllers
                     Title = email.Subject,
                     Description = email.Subject,
                     EmailId = email.EmailId,
-                    UserId = (int?)currentUser?.UserId,
-                    Seen = (byte)(false ? 1 : 0),
+                    UserId = currentUser?.UserId,
+                    Seen = 0,
                     RescheduledDate = email.RescheduleDate,
-                    IsDeleted = (byte)(false ? 1 : 0),
+                    IsDeleted = 0,
                 };
 
                 _emailService.SaveNotification(notification);
@@ -634,9 +631,8 @@ namespace rPlanControl.Controllers
         {
             try
             {
-                string attachmentsFileNames = "";
                 var storagePath = _hostingEnv.ContentRootPath + $"/ContentRootFiles/EmailAttachments/{EmailId}";
-                attachmentsFileNames = Util.UploadAttachments(MailAttachments, storagePath, true);
+                string attachmentsFileNames = Util.UploadAttachments(MailAttachments, storagePath, true);
                 if (!string.IsNullOrEmpty(attachmentsFileNames))
                 {
                     _emailService.UpdateEmailAttachmentInfo(EmailId, attachmentsFileNames);
@@ -656,10 +652,8 @@ namespace rPlanControl.Controllers
         {
             try
             {
-                string attachmentsFileNames = "";
                 var storagePath = _hostingEnv.ContentRootPath + $"/ContentRootFiles/EmailAttachments/Templates/{TemplateId}";
-                attachmentsFileNames = Util.UploadAttachments(MailAttachments, storagePath, false);
-                return attachmentsFileNames;
+                return Util.UploadAttachments(MailAttachments, storagePath, false);
             }
             catch (Exception ex)
             {
