@@ -262,7 +262,7 @@ namespace rPlanControl.Controllers
                 ViewBag.subContractorId = subcontractorId;
                 ViewBag.workId = workId;
                 ViewBag.MarkId = markId;
-                List<SubContractorDocument> documentList = documentService.SubCotrDocInSubContractList(workId, subcontractorId);
+                List<SubContractorDocument> documentList = documentService.SubContrDocInSubContractList(workId, subcontractorId);
 
                 return PartialView("_ContractorDocumentListPartial", documentList);
             }
@@ -1403,7 +1403,7 @@ namespace rPlanControl.Controllers
 
                 if (documentMoreInfo.DocumentId == 0 || documentMoreInfo.DocumentStateClassName.Equals("bg-white"))
                 {
-                    documentMoreInfo.DocumentType = documentService.DocumentTypeGeybyId(documentMoreInfo.DocumentTypeId);
+                    documentMoreInfo.DocumentType = documentService.DocumentTypeGetbyId(documentMoreInfo.DocumentTypeId);
                 }
                 else if (documentMoreInfo.IsContractor == 1)
                 {

@@ -72,7 +72,7 @@ namespace rPlanControl.Controllers
                 if (id > 0)
                 {
                     ViewBag.AddEdit = "Edit";
-                    documentType = documentService.DocumentTypeGeybyId(id.Value);
+                    documentType = documentService.DocumentTypeGetbyId(id.Value);
                 }
                 else
                 {
@@ -157,7 +157,7 @@ namespace rPlanControl.Controllers
                 }
                 else
                 {
-                    result = documentService.UnsubcribeContractorDocument(documentTypeId) > 0;
+                    result = documentService.UnsubscribeContractorDocument(documentTypeId) > 0;
 
                 }
 

@@ -49,7 +49,7 @@ namespace rPlanControl.bll
             return GetAllDocType(1);
         }
 
-        public DocumentType DocumentTypeGeybyId(int id)
+        public DocumentType DocumentTypeGetbyId(int id)
         {
             using var context = Context();
             return context.DocumentType.Find(id);
@@ -95,7 +95,7 @@ namespace rPlanControl.bll
         }
 
         /// <summary>Takes away the contractors' documents of the type; how many.</summary>
-        public int UnsubcribeContractorDocument(int documentTypeId)
+        public int UnsubscribeContractorDocument(int documentTypeId)
         {
             using var context = Context();
             return context.SubContractorDocument.Where(d => d.DocumentTypeId == documentTypeId && d.active != false)
@@ -105,7 +105,7 @@ namespace rPlanControl.bll
         /// <summary>Adds template file names (comma-separated) to the type.</summary>
         public bool SaveAttachments(int documentTypeId, string filesPaths)
         {
-            DocumentType type = DocumentTypeGeybyId(documentTypeId);
+            DocumentType type = DocumentTypeGetbyId(documentTypeId);
             return type != null && UpdateAttachments(documentTypeId, string.Join(",", new[] { type.Attachments, filesPaths }.Where(a => !string.IsNullOrEmpty(a))));
         }
 
@@ -187,7 +187,7 @@ namespace rPlanControl.bll
             }).ToList();
         }
 
-        public List<SubContractorDocument> SubCotrDocInSubContractList(int workId, int subContractorId)
+        public List<SubContractorDocument> SubContrDocInSubContractList(int workId, int subContractorId)
         {
             using var context = Context();
             return context.SubContractorDocument.Include(d => d.DocumentType)
