@@ -28,23 +28,21 @@ internal class Program
 
         var port = 5000;
         var section = builder.Configuration.GetSection("OtherConfig");
-        var key = "Port";
-        var portSection = section.GetValue<int>(key, port);
         // When OtherConfig:Port is absent, GetValue<int> yields the 5000 above.
-        port = portSection;
+        port = section.GetValue<int>("Port", port);
 
         // The relative path resolves against the working directory. A missing file throws here and
         // stops startup.
         string json = File.ReadAllText("wwwroot/OtherConfiguration.json");
 
-        OtherConfig jsond = JsonConvert.DeserializeObject<OtherConfig>(json);
+        OtherConfig otherConfig = JsonConvert.DeserializeObject<OtherConfig>(json);
 
-        GlobalAccess.DocumentAccess = jsond.DocumentAccess;
-        GlobalAccess.Language = jsond.Language;
-        GlobalAccess.LoginBackground = jsond.LoginBackground;
-        GlobalAccess.LoginLogo = jsond.LoginLogo;
-        GlobalAccess.Favicon = jsond.Favicon;
-        GlobalAccess.NavbarLogo = jsond.NavbarLogo;
+        GlobalAccess.DocumentAccess = otherConfig.DocumentAccess;
+        GlobalAccess.Language = otherConfig.Language;
+        GlobalAccess.LoginBackground = otherConfig.LoginBackground;
+        GlobalAccess.LoginLogo = otherConfig.LoginLogo;
+        GlobalAccess.Favicon = otherConfig.Favicon;
+        GlobalAccess.NavbarLogo = otherConfig.NavbarLogo;
 
         try
         {

@@ -134,8 +134,7 @@ namespace BelmeRia.Controllers
             string Token;
             try
             {
-                Guid obj = Guid.NewGuid();
-                Token = obj.ToString();
+                Token = Guid.NewGuid().ToString();
 
                 if(usuario.UserId == 0) //Nuevo
                 {
@@ -208,8 +207,7 @@ namespace BelmeRia.Controllers
         {
             try
             {
-                bool exists = _usuarioDAO.CheckCodigoExistence(codigo);
-                return exists;
+                return _usuarioDAO.CheckCodigoExistence(codigo);
             }
             catch (Exception e)
             {
@@ -221,8 +219,7 @@ namespace BelmeRia.Controllers
         {
             try
             {
-                bool exists = _usuarioDAO.CheckUserEmailExistence(email);
-                return exists;
+                return _usuarioDAO.CheckUserEmailExistence(email);
             }
             catch (Exception e)
             {
@@ -278,10 +275,8 @@ namespace BelmeRia.Controllers
             bool result = false;
             try
             {
-                Guid obj = Guid.NewGuid();
-                string token = obj.ToString();
-                bool flag = _usuarioService.UpdateToken(token, Email);
-                if (flag)
+                string token = Guid.NewGuid().ToString();
+                if (_usuarioService.UpdateToken(token, Email))
                 {
                     StringBuilder msgCuerpo = new StringBuilder();
                     msgCuerpo.Append("<a href='" + ConfigSettings.URLApplication.ToString() + "Usuario/ResetPassword?email=" + Util.Encrypt(Email) + "'>Click on this link to reset the password.</a>");
@@ -303,8 +298,7 @@ namespace BelmeRia.Controllers
         {
             try
             {
-                string PasswordHash = Util.ComputeHash(reset.Password);
-                reset.Password = PasswordHash;
+                reset.Password = Util.ComputeHash(reset.Password);
                 reset.Email = Util.Decrypt(reset.Email);
 
                 int providerKey = _usuarioService.ResetPassword(reset);
@@ -434,12 +428,12 @@ namespace BelmeRia.Controllers
         /// <returns></returns>
         public ActionResult ActiveAccount(string id)
         {
-            bool flag = false;
+            bool activated = false;
             try
             {
                 string decryptedEmail = Util.Decrypt(id);
-                flag = _usuarioService.UnLockAccount(decryptedEmail);
-                TempData["message"] = flag ? "La cuenta está activada. Ya puedes iniciar sesión" : "NO se ha podido activar la cuenta. Vuelve a intentarlo.";
+                activated = _usuarioService.UnLockAccount(decryptedEmail);
+                TempData["message"] = activated ? "La cuenta está activada. Ya puedes iniciar sesión" : "NO se ha podido activar la cuenta. Vuelve a intentarlo.";
                 return RedirectToAction("Index", "Home");
             }
             catch (Exception e)
@@ -487,8 +481,7 @@ namespace BelmeRia.Controllers
             {
                 if (AddPass != null)
                 {
-                    string PasswordHash = Util.ComputeHash(user.Password);
-                    user.Password = PasswordHash;
+                    user.Password = Util.ComputeHash(user.Password);
                 }
                 _usuarioService.SaveUsuario(user);
                 return RedirectToAction("Index", "Usuario");
@@ -598,18 +591,18 @@ namespace BelmeRia.Controllers
                 DropdownListItems ddlItems = new DropdownListItems(_configuration);
                 ViewBag.Roles = ddlItems.GetAllRoles(); 
 
-                User String = new User();
+                User user = new User();
                 if (id > 0)
                 {
-                    String = _usuarioService.GetUserById(id.Value);
+                    user = _usuarioService.GetUserById(id.Value);
                     ViewBag.AddEdit = "Edit";
                 }
                 else
                 {
-                    String = new User();
+                    user = new User();
                     ViewBag.AddEdit = "Add";
                 }
-                return PartialView("_AddEditUser", String);
+                return PartialView("_AddEditUser", user);
             }
             catch (Exception e)
             {
@@ -623,8 +616,7 @@ namespace BelmeRia.Controllers
         {
             try
             {
-                bool success = _usuarioService.DeleteUsuario(Id);
-                return success;
+                return _usuarioService.DeleteUsuario(Id);
             }
             catch (Exception e)
             {
@@ -638,8 +630,7 @@ namespace BelmeRia.Controllers
         {
             try
             {
-                bool success = _usuarioService.CheckCurrentUser(Id);
-                return success;
+                return _usuarioService.CheckCurrentUser(Id);
             }
             catch (Exception e)
             {

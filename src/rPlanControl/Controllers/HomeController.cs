@@ -127,12 +127,11 @@ namespace rPlanControl.Controllers
             });
             foreach (SubContractor c in result)
             {
-                var obj = new SelectListItem()
+                drop.Add(new SelectListItem()
                 {
                     Text = c.Name,
                     Value = c.SubContractorId.ToString()
-                };
-                drop.Add(obj);
+                });
             }
 
             List<Work> works = workService.GetAllWorks(null);
@@ -146,12 +145,11 @@ namespace rPlanControl.Controllers
             });
             foreach (Work w in works)
             {
-                var obj = new SelectListItem()
+                worksdrop.Add(new SelectListItem()
                 {
                     Text = w.Alias,
                     Value = w.WorkId.ToString()
-                };
-                worksdrop.Add(obj);
+                });
             }
 
             ViewBag.workdrop = worksdrop;
@@ -183,7 +181,7 @@ namespace rPlanControl.Controllers
                         else
                         {
                             List<int> permissions = _usuarioService.GetPermissionsByRoleId(usuario.RoleId);
-                            var permissionsString = string.Join(",", permissions.ToArray()).ToString();
+                            var permissionsString = string.Join(",", permissions);
 
                             var claims = new List<Claim>();
                             claims.Add(new Claim(ClaimProperty.UserName.ToString(), usuario.Name));
@@ -219,8 +217,6 @@ namespace rPlanControl.Controllers
                             }
                             UnsuccessfullyAttemptCount.TryRemove(usuario.Code, out _);
 
-                            List<Claim> userClaims = new List<Claim> { new Claim("http://schemas.xmlsoap.org/ws/2005/05/identity/claims/name", model.UserName) };
-                            var claimsPrincipal = new ClaimsPrincipal(new ClaimsIdentity(userClaims, "local"));
 
                             _logger.LogInformation(string.Format("--->>> Usuario [{0}] ha iniciado sesión", currentUser.UserName));
 
@@ -228,9 +224,8 @@ namespace rPlanControl.Controllers
                             {
                                 return RedirectToAction("WorkIndex", "Work");
                             }
-                            else if (usuario.RoleId == 4) //Roles Subcontrata
+                            else if (usuario.RoleId == (int)Enums.UserTypes.Contratista)
                             {
-                                var subcontractorEmail = usuario.Email;
                                 var encriptedContractorId = Util.Encrypt(usuario.ContractorId.ToString());
 
                                 HttpContext.Session.SetString("EncriptedContractorId", encriptedContractorId);
@@ -313,7 +308,7 @@ namespace rPlanControl.Controllers
                 if (usuario != null)
                 {
                     int unsuccesfullyAttempts = UnsuccessfullyAttemptCount.AddOrUpdate(usuario.Code, 1, (code, attempts) => attempts + 1);
-                    int maxUnsuccessfullyAttempts = int.Parse(ConfigSettings.UnsuccessfullyAttempts.ToString());
+                    int maxUnsuccessfullyAttempts = ConfigSettings.UnsuccessfullyAttempts;
 
                     if (unsuccesfullyAttempts >= maxUnsuccessfullyAttempts)
                     {
@@ -363,9 +358,9 @@ namespace rPlanControl.Controllers
             };
             viewmodel.Work = work;
 
-            List<TreeDropDown> mdw = new ContractistesService(_configuration).GetContractorWorkHierarchy(1);
+            List<TreeDropDown> hierarchy = new ContractistesService(_configuration).GetContractorWorkHierarchy(1);
 
-            List<JSTreeNode> items = mdw.Select(m => new JSTreeNode()
+            List<JSTreeNode> items = hierarchy.Select(m => new JSTreeNode()
             {
                 id = m.id.ToString(),
                 parent = m.pid == 0 ? "#" : m.pid.ToString(),
