@@ -406,7 +406,6 @@ public class ReportController : Controller
                 // Only the first three colours are used. They pair with the three labels by index.
                 string[] colors = { "blue", "red", "green", "yellow", "orange", "purple", "pink", "brown", "skyblue", "applegreen" };
                 string[] labels = { "Autoritzat", "Inc.autoritzat", "No autoritzat" };
-                int i1 = 0;
                 List<string> plotLabels = new List<string>();
                 List<int> authCountForPlots = new List<int>();
                 List<int> incAuthCountForPlots = new List<int>();
@@ -419,7 +418,6 @@ public class ReportController : Controller
                     incAuthCountForPlots.Add(auth.incAuthorizedCount);
                     noAuthCountForPlots.Add(auth.noAuthorizedCount);
                     plotLabels.Add(auth.detail);
-                    i1++;
                 }
 
                 // One dataset per status, in the order Autoritzat, Inc.autoritzat, No autoritzat.
@@ -446,8 +444,7 @@ public class ReportController : Controller
 
                 stackGraph.data.labels = plotLabels; 
 
-                var plot1 = JsonConvert.SerializeObject(stackGraph);
-                ViewBag.Plot1=plot1;
+                ViewBag.Plot1 = JsonConvert.SerializeObject(stackGraph);
 
                 PieGraph pieGraph = new PieGraph();
                 pieGraph.type = "pie";
@@ -487,8 +484,7 @@ public class ReportController : Controller
                 pieGraph.data.datasets.Add(graphInnerData);
 
 
-                var plot2 = JsonConvert.SerializeObject(pieGraph);
-                ViewBag.Plot2 = plot2;
+                ViewBag.Plot2 = JsonConvert.SerializeObject(pieGraph);
                 
             }
             return PartialView("_WorkersAuthorizationListViewPartial2", congtractorTypeWorkerCategoryViewList);
@@ -528,15 +524,15 @@ public class ReportController : Controller
                 IStyle style = workbook.Styles.Add("BoldStyle");
                 style.Font.Bold = true;
 
-                IStyle style2 = workbook.Styles.Add("BoldCenterStyle");
-                style2.Font.Bold= true;
-                style2.HorizontalAlignment = ExcelHAlign.HAlignCenter;
-                style2.Borders[ExcelBordersIndex.EdgeBottom].LineStyle = ExcelLineStyle.Thin;
+                IStyle boldCenterStyle = workbook.Styles.Add("BoldCenterStyle");
+                boldCenterStyle.Font.Bold= true;
+                boldCenterStyle.HorizontalAlignment = ExcelHAlign.HAlignCenter;
+                boldCenterStyle.Borders[ExcelBordersIndex.EdgeBottom].LineStyle = ExcelLineStyle.Thin;
 
                 worksheet.Range["A1:N1"].Merge();
                 // A search without a date range leaves the dates out of the title.
                 worksheet.Range["A1:N1"].Text = "Informe Esradistic d'Assistencis del " + criteria.FromDate?.ToString("MMM dd, yyyy") + " ad " + criteria.ToDate?.ToString("MMM dd, yyyy");
-                worksheet.Range["A1:N1"].CellStyle = style2;
+                worksheet.Range["A1:N1"].CellStyle = boldCenterStyle;
 
                 worksheet.Range["A1"].ColumnWidth = 20;
                 worksheet.Range["B1"].ColumnWidth = 15;
@@ -579,7 +575,7 @@ public class ReportController : Controller
                 worksheet.Range["C10"].Text = "Inc.autorizat";
                 worksheet.Range["D10"].Text = "No authorizat";
                 worksheet.Range["E10"].Text = "Total";
-                worksheet.Range["A10:E10"].CellStyle = style2;
+                worksheet.Range["A10:E10"].CellStyle = boldCenterStyle;
 
                 // Detail rows start at 11, directly below the header in row 10. j ends one past
                 // the last detail row.
@@ -606,10 +602,10 @@ public class ReportController : Controller
                 IChartShape chart = worksheet.Charts.Add();
                 chart.ChartType = ExcelChartType.Pie_3D;
                 chart.ChartTitle = "Total d'autoritzacions d'obres seleccionades";
-                var dataRange1 = "A5:B7";
+                var dataRange = "A5:B7";
                 // The range A5:B7 has labels in A and counts in B. The values are written as text
                 // strings.
-                chart.DataRange = worksheet[dataRange1];
+                chart.DataRange = worksheet[dataRange];
                 chart.IsSeriesInRows = false;
                 chart.TopRow = chartTopRow;
                 chart.LeftColumn = 2;
@@ -1573,8 +1569,7 @@ public class ReportController : Controller
                 barGraph.data.datasets = new List<GraphInnerData>();
                 barGraph.data.datasets.Add(graphInnerData);
 
-                var plot1 = JsonConvert.SerializeObject(barGraph);
-                ViewBag.Plot1 = plot1;
+                ViewBag.Plot1 = JsonConvert.SerializeObject(barGraph);
 
                 PieGraph pieGraph = new PieGraph();
                 pieGraph.type = "pie";
@@ -1602,8 +1597,7 @@ public class ReportController : Controller
                 pieGraph.data.datasets = new List<GraphInnerData>();
                 pieGraph.data.datasets.Add(graphInnerData1);
 
-                var plot2 = JsonConvert.SerializeObject(pieGraph);
-                ViewBag.Plot2 = plot2;
+                ViewBag.Plot2 = JsonConvert.SerializeObject(pieGraph);
 
                 var filename = Guid.NewGuid().ToString();
                 // The view gets the underscore form of the GUID and sends it back as downloadFile
@@ -1673,12 +1667,11 @@ public class ReportController : Controller
 
                     worksheet.Range["D3"].Text = "Llista d'Obres";
 
-                    int i1 = 4;
+                    int workRow = 4;
                     foreach (var item in reportViewModel.selectedWorkList)
                     {
-                        var cell1 = "D" + i1.ToString();
-                        worksheet.Range[cell1].Value = item;
-                        i1++;
+                        worksheet.Range["D" + workRow.ToString()].Value = item;
+                        workRow++;
                     }
 
                     #region Pie Chart
@@ -1699,16 +1692,15 @@ public class ReportController : Controller
 
 
                     //Create chart instance
-                    IChartShape chart1 = worksheet.Charts.Add();
-                    chart1.ChartType = ExcelChartType.Column_Clustered;
-                    chart1.ChartTitle = "chartcol Chart";
+                    IChartShape columnChart = worksheet.Charts.Add();
+                    columnChart.ChartType = ExcelChartType.Column_Clustered;
+                    columnChart.ChartTitle = "chartcol Chart";
                     // The column chart compares the Planificats and Assistits rows, 5 and 6.
-                    var dataRange1 = "A5:B6";
-                    chart1.DataRange = worksheet[dataRange1];
-                    chart1.TopRow = 20;
-                    chart1.LeftColumn = 8;
-                    chart1.BottomRow = 38;
-                    chart1.RightColumn = 13;
+                    columnChart.DataRange = worksheet["A5:B6"];
+                    columnChart.TopRow = 20;
+                    columnChart.LeftColumn = 8;
+                    columnChart.BottomRow = 38;
+                    columnChart.RightColumn = 13;
                     #endregion
 
                     // Saving excel document

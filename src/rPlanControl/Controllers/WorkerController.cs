@@ -279,7 +279,7 @@ namespace rPlanControl.Controllers
 				var currentUser = _session.GetSession<bll.Authorization.CurrentUserContext>("CurrentUser");
 
 				ViewBag.UserTypeError = "none";
-				if (currentUser != null && currentUser.RoleId == 4)
+				if (currentUser != null && currentUser.RoleId == (int)Enums.UserTypes.Contratista)
 				{
 					var user = _usuarioService.GetUserById(currentUser.UserId);
 					if (user != null)
@@ -296,7 +296,7 @@ namespace rPlanControl.Controllers
 				{
 					int WId = Convert.ToInt32(Common.Util.Decrypt(workerS));
 					int SId = Convert.ToInt32(Common.Util.Decrypt(subContrS));
-					if (currentUser != null && currentUser.RoleId == 4)
+					if (currentUser != null && currentUser.RoleId == (int)Enums.UserTypes.Contratista)
 					{
 						SId = Id;
 					}
@@ -361,9 +361,7 @@ namespace rPlanControl.Controllers
 					Status = 0,
 				};
 
-				var e = workerService.SaveWorkWorker(work);
-
-				return e;
+				return workerService.SaveWorkWorker(work);
 			}
 
 			catch (Exception ex)
@@ -383,9 +381,7 @@ namespace rPlanControl.Controllers
 					Status = 0,
 					CategoryName = CategoryId.ToString(),
 				};
-				var e = workerService.SaveWorkWorkerCatergory(work);
-
-				return e;
+				return workerService.SaveWorkWorkerCatergory(work);
 			}
 
 			catch (Exception ex)
@@ -650,9 +646,7 @@ namespace rPlanControl.Controllers
 		{
 			try
 			{
-				var e = workerService.DeleteWorkWorker(WorkerId, WorkId);
-
-				return e;
+				return workerService.DeleteWorkWorker(WorkerId, WorkId);
 
 			}
 			catch (Exception ex)
@@ -722,20 +716,20 @@ namespace rPlanControl.Controllers
 				}
 				if (fotoType == "Foto DNI davant") { Worker.FrontPhotoName = filename[0]; }
 				if (fotoType == "Foto DNI darrera") { Worker.BackPhotoName = filename[0]; }
-				bool e = workerService.WorkerFotoSave(Worker);
+				workerService.WorkerFotoSave(Worker);
 
 				i = 0;
 				foreach (var file in files)
 				{
 					filename[i] = Path.GetFileName(ContentDispositionHeaderValue.Parse(file.ContentDisposition).FileName.Trim('"'));
 
-					string s1 = Path.Combine(photoFolder, Worker.WorkerId.ToString());
-					if (!Directory.Exists(s1))
+					string workerFolder = Path.Combine(photoFolder, Worker.WorkerId.ToString());
+					if (!Directory.Exists(workerFolder))
 					{
-						Directory.CreateDirectory(s1);
+						Directory.CreateDirectory(workerFolder);
 					}
 
-					filename[i] = Path.Combine(s1, filename[i]);
+					filename[i] = Path.Combine(workerFolder, filename[i]);
 
 					using (FileStream fs = System.IO.File.Create(filename[i]))
 					{
@@ -783,9 +777,7 @@ namespace rPlanControl.Controllers
 		{
 			try
 			{
-				var e = workerService.WorkerPhotoDelete(Id, fotoType);
-
-				return e;
+				return workerService.WorkerPhotoDelete(Id, fotoType);
 			}
 			catch (Exception ex)
 			{
@@ -800,9 +792,7 @@ namespace rPlanControl.Controllers
 		{
 			try
 			{
-				var e = workerService.CheckAvailable(WorkerId, WorkId, date);
-
-				return e;
+				return workerService.CheckAvailable(WorkerId, WorkId, date);
 			}
 			catch (Exception ex)
 			{
@@ -821,9 +811,7 @@ namespace rPlanControl.Controllers
 		{
 			try
 			{
-				var e = workerService.WorkerCategory(WorkId, WorkerId, CategoryId);
-
-				return e;
+				return workerService.WorkerCategory(WorkId, WorkerId, CategoryId);
 			}
 			catch (Exception ex)
 			{
@@ -1028,8 +1016,7 @@ namespace rPlanControl.Controllers
 			try
 			{
 
-				string s1 = Common.Util.Decrypt(s);
-				int workerId = int.Parse(s1);
+				int workerId = int.Parse(Common.Util.Decrypt(s));
 
 				string img = "";
 				string fileName = "";
