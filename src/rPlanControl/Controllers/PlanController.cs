@@ -11,6 +11,7 @@ using Microsoft.Extensions.Options;
 using rPlanControl.bll;
 using rPlanControl.Common;
 using rPlanControl.dal.Entities;
+using rPlanControl.dal.Globals;
 using rPlanControl.dal.Models;
 
 namespace rPlanControl.Controllers
@@ -42,9 +43,9 @@ namespace rPlanControl.Controllers
         {
             try
             {
-                var tmpWorkList = _workService.GetAllWorks().Where(m => m.Status != 3).OrderBy(m => m.Code).ToList();
-                var tmpWorkList1 = new List<SelectListItem>();
-                tmpWorkList1.Add(new SelectListItem
+                var tmpWorkList = _workService.GetAllWorks().Where(m => m.Status != (int)WorkStates.Finished).OrderBy(m => m.Code).ToList();
+                var workItems = new List<SelectListItem>();
+                workItems.Add(new SelectListItem
                 {
                     Selected = true,
                     Text = "",
@@ -58,9 +59,9 @@ namespace rPlanControl.Controllers
                         Text = txt,
                         Value = wrk.WorkId.ToString()
                     };
-                    tmpWorkList1.Add(item);
+                    workItems.Add(item);
                 }
-                ViewBag.workdrop = tmpWorkList1;
+                ViewBag.workdrop = workItems;
 
                 var data = new Plan();
                 return View(data);
@@ -275,9 +276,9 @@ namespace rPlanControl.Controllers
             try
             {
                 this.HttpContext.Session.SetString("CurrentPage", "/Home/Home");
-                var allWorks = _workService.GetAllWorks().Where(m => m.Status != 3).ToList();
-                var allWorks1 = new List<SelectListItem>();
-                allWorks1.Add(new SelectListItem
+                var allWorks = _workService.GetAllWorks().Where(m => m.Status != (int)WorkStates.Finished).ToList();
+                var workItems = new List<SelectListItem>();
+                workItems.Add(new SelectListItem
                 {
                     Selected = true,
                     Text = "",
@@ -290,9 +291,9 @@ namespace rPlanControl.Controllers
                         Text = wrk.Code,
                         Value = wrk.WorkId.ToString()
                     };
-                    allWorks1.Add(item);
+                    workItems.Add(item);
                 }
-                ViewBag.workdrop = allWorks1;
+                ViewBag.workdrop = workItems;
 
                 return View("~/Views/Work/MonthlyPlan.cshtml");
             }

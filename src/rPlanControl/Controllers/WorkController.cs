@@ -11,6 +11,7 @@ using rPlanControl.bll;
 using rPlanControl.bll.Authorization;
 using rPlanControl.Common;
 using rPlanControl.dal.Entities;
+using rPlanControl.dal.Globals;
 using rPlanControl.dal.Models;
 using rPlanControl.MultiLanguageResources;
 using rPlanControl.ViewModel;
@@ -76,25 +77,23 @@ namespace rPlanControl.Controllers
                         vm.Tree = JsonConvert.SerializeObject(jsTreeNodes);
                         ViewBag.tree = vm.Tree;
                         var dropdown = new DropdownListItems(_configuration);
-                        var items2 = dropdown.GetWorkWorkerSubContractors(wid.Value);
-                        ViewBag.Contractors = items2;
+                        ViewBag.Contractors = dropdown.GetWorkWorkerSubContractors(wid.Value);
 
-                        var items3 = dropdown.GetWorkWorkerSubContractorsForDelete(wid.Value);
-                        ViewBag.AssignedContractors = items3;
+                        ViewBag.AssignedContractors = dropdown.GetWorkWorkerSubContractorsForDelete(wid.Value);
                     }
                 }
                 else
                 {
                     var userContext = _session.GetSession<CurrentUserContext>("CurrentUser");
-                    var work1 = new Work();
-                    work1.InitialAdd = true;
-                    work1.CreatedBy = userContext.UserId;
+                    var newWork = new Work();
+                    newWork.InitialAdd = true;
+                    newWork.CreatedBy = userContext.UserId;
 
-                    work1.Abbreviation = " ";
-                    work1.Alias = " ";
-                    work1.DisplayName = " ";
-                    vm.Work = work1;
-                    var isOk = _workService.SaveWork(vm.Work);
+                    newWork.Abbreviation = " ";
+                    newWork.Alias = " ";
+                    newWork.DisplayName = " ";
+                    vm.Work = newWork;
+                    _workService.SaveWork(vm.Work);
                 }
 
                 return View("AddEditWork", vm);
@@ -264,8 +263,7 @@ namespace rPlanControl.Controllers
 
         public bool WorkWorkerExist(int Id)
         {
-            var result = _workService.WorkWorkerExist(Id);
-            return result;
+            return _workService.WorkWorkerExist(Id);
         }
 
         public void DeleteWork(int Id)
@@ -279,7 +277,7 @@ namespace rPlanControl.Controllers
             {
                 HttpContext.Session.SetString("CurrentPage", "/Home/Home");
                 //coger todas las obras menos las canceladas
-                var works = _workService.GetAllWorks().Where(m => m.Status != 3).ToList();
+                var works = _workService.GetAllWorks().Where(m => m.Status != (int)WorkStates.Finished).ToList();
                 List<SelectListItem> workList = new List<SelectListItem>();
                 //Afegim un item buit al vector
                 workList.Add(new SelectListItem { Selected = true, Text = "", Value = "" });
@@ -774,8 +772,7 @@ namespace rPlanControl.Controllers
         {
             try
             {
-                var result = _workService.CheckDatePlan(workId, startDate, endDate);
-                return result;
+                return _workService.CheckDatePlan(workId, startDate, endDate);
             }
             catch (Exception ex)
             {
@@ -794,8 +791,7 @@ namespace rPlanControl.Controllers
         {
             try
             {
-                var result = _workService.PlanDelete(Id);
-                return result;
+                return _workService.PlanDelete(Id);
             }
             catch (Exception ex)
             {
@@ -1721,11 +1717,9 @@ namespace rPlanControl.Controllers
                         ViewBag.tree = vm.Tree;
 
                         var dropdown = new DropdownListItems(_configuration);
-                        var items2 = dropdown.GetWorkWorkerSubContractors(wid.Value);
-                        ViewBag.Contractors = items2;
+                        ViewBag.Contractors = dropdown.GetWorkWorkerSubContractors(wid.Value);
 
-                        var items3 = dropdown.GetWorkWorkerSubContractorsForDelete(wid.Value);
-                        ViewBag.AssignedContractors = items3;
+                        ViewBag.AssignedContractors = dropdown.GetWorkWorkerSubContractorsForDelete(wid.Value);
                     }
                 }
                 else
@@ -1827,25 +1821,23 @@ namespace rPlanControl.Controllers
                         vm.Tree = JsonConvert.SerializeObject(jsTreeNodes);
                         ViewBag.tree = vm.Tree;
                         var dropdown = new DropdownListItems(_configuration);
-                        var items2 = dropdown.GetWorkWorkerSubContractors(wid.Value);
-                        ViewBag.Contractors = items2;
+                        ViewBag.Contractors = dropdown.GetWorkWorkerSubContractors(wid.Value);
 
-                        var items3 = dropdown.GetWorkWorkerSubContractorsForDelete(wid.Value);
-                        ViewBag.AssignedContractors = items3;
+                        ViewBag.AssignedContractors = dropdown.GetWorkWorkerSubContractorsForDelete(wid.Value);
                     }
                 }
                 else
                 {
                     var userContext = _session.GetSession<CurrentUserContext>("CurrentUser");
-                    var work1 = new Work();
-                    work1.InitialAdd = true;
-                    work1.CreatedBy = userContext.UserId;
+                    var newWork = new Work();
+                    newWork.InitialAdd = true;
+                    newWork.CreatedBy = userContext.UserId;
 
-                    work1.Abbreviation = " ";
-                    work1.Alias = " ";
-                    work1.DisplayName = " ";
-                    vm.Work = work1;
-                    var isOk = _workService.SaveWork(vm.Work);
+                    newWork.Abbreviation = " ";
+                    newWork.Alias = " ";
+                    newWork.DisplayName = " ";
+                    vm.Work = newWork;
+                    _workService.SaveWork(vm.Work);
                 }
 
                 return PartialView("_WorkIndexWorkDetailsArea", vm);
